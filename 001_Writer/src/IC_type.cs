@@ -1,6 +1,30 @@
 namespace Writer
 {
     /// <summary>
+    /// The chip models; each value is the model's row number in ic_type's table.
+    /// </summary>
+    public enum ic_name
+    {
+        MK7A10P = 0,
+        MK7A20P = 1,
+        MK7A11P = 2,
+        MK7A11BP = 3,
+        MK7A21P = 4,
+        MK7A22P = 5,
+        MK7A23P = 6,
+        MK8A03P = 7,
+        MK8A03BP = 8,
+        MK9A35P = 9,
+        MK9A50P = 10,
+        MK9A120P = 11,
+        MK7A25P = 12,
+        MK6A11P = 13,
+        MK9A35BP = 14,
+        MK9A80P = 15,
+        MK6A12P = 16
+    }
+
+    /// <summary>
     /// Holds one chip model's parameters, filled from a fixed table by model number when
     /// constructed.
     /// </summary>

@@ -652,6 +652,72 @@ namespace Writer
         }
 
         /// <summary>
+        /// Reads the writer back and compares it with what btnUpdate_Click wrote: the type and pin,
+        /// and, unless blank check is ticked, the image and the test block with its config word.
+        /// </summary>
+        private void btnVerify_Click(object sender, EventArgs e)
+        {
+            byte[] filebuffer = hexTextBox1.GetBuffer();
+
+            if (usbconnection)
+            {
+                Button_start();
+                ProgressStatus1.Text = "Verifying...";
+                ProgressBar1.Maximum = filebuffer.Length / 32 + 4;
+                try
+                {
+                    Reset_PIC();
+                    verify_flash(0x1a103, new byte[] { System.Convert.ToByte(writer_type % 256), System.Convert.ToByte(writer_type_pin % 256) });
+                    if (!chkBox_BlankCheck.Checked)
+                    {
+                        verify_flash(intial_flash_address, filebuffer);
+                        verify_flash(0x1a000, testrom);
+                    }
+                    ProgressStatus1.Text = "Verify Success";
+                    LogAMessage("Verify Success");
+                }
+                catch (Exception err)
+                {
+                    LogAMessage("Verify Fail");
+                    MessageBox.Show("Verify Fail");
+                    ProgressStatus1.Text = "Verify Fail";
+                }
+            }
+            Button_end();
+        }
+
+        /// <summary>
+        /// Reads the writer's flash from address with 0x41 frames, 32 bytes at a time, and throws
+        /// at the first byte that differs from data.
+        /// </summary>
+        private void verify_flash(int address, byte[] data)
+        {
+            byte[] buffer = new byte[8];
+            for (int i = 0; i < data.Length; i += 32)
+            {
+                int count = Math.Min(32, data.Length - i);
+                buffer[0] = 0x41;	// Command
+                buffer[1] = System.Convert.ToByte(((address + i) / intial_flash_address) % 256);
+                buffer[2] = System.Convert.ToByte(((address + i) / 256) % 256);
+                buffer[3] = System.Convert.ToByte((address + i) % 256);
+                buffer[4] = System.Convert.ToByte(count);
+                buffer[5] = 0;
+                buffer[6] = 0;
+                buffer[7] = 0;
+                // The data comes first, so the ack bytes follow at count and count + 1.
+                byte[] readbuffer = CommandwithAck(buffer, count + 2, "");
+                Application.DoEvents();
+                ProcessAck(readbuffer[count + 1], readbuffer[count]);
+                for (int k = 0; k < count; k++)
+                {
+                    if (readbuffer[k] != data[i + k])
+                        throw new System.ApplicationException("Verify Fail at " + (address + i + k).ToString("X6") + "H");
+                }
+                ProgressBar1.PerformStep();
+            }
+        }
+
+        /// <summary>
         /// Reads the serial counter state with command 0x67 and fills the labels. On a non-zero
         /// status or a failed read, the labels show "N/A" or are left as they were.
         /// </summary>

@@ -681,6 +681,39 @@ namespace Writer {
 		}
 
 		/// <summary>
+		/// Clears what is waiting, sends one 8-byte frame and returns the first length bytes of
+		/// the reply; a reply that is not there within timeout milliseconds throws. A length of 0
+		/// sends and returns at once.
+		/// </summary>
+		byte[] CommandwithAck(byte[] frame, int length, string text, int timeout = 1000){
+			uint waiting = t_USB1.ReadBufferSize;
+			if(waiting != 0){
+				t_USB1.Read(new byte[waiting], waiting);
+			}
+			t_USB1.Send(frame, 8);
+			byte[] reply = new byte[length];
+			if(length == 0){
+				return reply;
+			}
+			DateTime limit = DateTime.Now.AddMilliseconds(timeout);
+			while(t_USB1.ReadBufferSize < length){
+				if(DateTime.Now > limit){
+					throw new TimeoutException("Writer-E5 TimeOut. "+text);
+				}
+				System.Threading.Thread.Sleep(1);
+			}
+			t_USB1.Read(reply, (uint)length);
+			return reply;
+		}
+
+		/// <summary>
+		/// The target-chip commands (device program and verify, test mode) wait longer.
+		/// </summary>
+		byte[] CommandwithAck2(byte[] frame, int length, string text){
+			return CommandwithAck(frame, length, text, 5000);
+		}
+
+		/// <summary>
 		/// The status label is fixed at 100 pixels and the bar takes the rest minus a 50-pixel
 		/// margin, e.g. a 600-wide form gives a 450-wide bar; widths of 100 or less hide the bar.
 		/// </summary>
