@@ -1140,6 +1140,7 @@ namespace Writer
             this.txtBx_start_rolling_buffer.Name = "txtBx_start_rolling_buffer";
             this.txtBx_start_rolling_buffer.Size = new System.Drawing.Size(55, 19);
             this.txtBx_start_rolling_buffer.TabIndex = 4;
+            this.txtBx_start_rolling_buffer.CausesValidation = false;
             this.txtBx_start_rolling_buffer.Validating += new System.ComponentModel.CancelEventHandler(this.OnValidating);
             this.txtBx_start_rolling_buffer.Leave += new System.EventHandler(this.OnLeave);
             // 
@@ -1158,6 +1159,7 @@ namespace Writer
             this.txtBx_end_rolling_buffer.Name = "txtBx_end_rolling_buffer";
             this.txtBx_end_rolling_buffer.Size = new System.Drawing.Size(60, 19);
             this.txtBx_end_rolling_buffer.TabIndex = 6;
+            this.txtBx_end_rolling_buffer.CausesValidation = false;
             this.txtBx_end_rolling_buffer.Validating += new System.ComponentModel.CancelEventHandler(this.OnValidating);
             this.txtBx_end_rolling_buffer.Leave += new System.EventHandler(this.OnLeave);
             // 
