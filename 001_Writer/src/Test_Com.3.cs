@@ -8,6 +8,51 @@ namespace Writer
 {
     public partial class Test_Com : System.Windows.Forms.Form
     {
+        private void btnOpenfile_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.Filter = "hex file (*.hex)|*.hex";
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                load_hex_file(openFileDialog1.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Loads an Intel HEX file as the chip image: the program area of the chosen chip, cut or
+        /// padded with 0xFF to getwritertypelength bytes, and the configuration word when the file
+        /// holds one. checksum16 sums the image's little-endian words, checksum8 its bytes.
+        /// </summary>
+        private void load_hex_file(string path)
+        {
+            hexTextBox1.LoadFile(path, true);
+            byte[] filebuffer = hexTextBox1.GetBuffer();
+            byte[] image = new byte[getwritertypelength(writer_type)];
+            ic_type ic = new ic_type(new_writer_type);
+
+            // The configuration word is at word address conf_addr, past the program area.
+            if (filebuffer.Length >= ic.conf_addr * 2 + 2)
+            {
+                testrom[64] = filebuffer[ic.conf_addr * 2];
+                testrom[65] = filebuffer[ic.conf_addr * 2 + 1];
+            }
+            checksum16 = 0;
+            checksum8 = 0;
+            for (int i = 0; i < image.Length; i++)
+            {
+                image[i] = (i < filebuffer.Length) ? filebuffer[i] : (byte)0xff;
+                checksum8 = (checksum8 + image[i]) % 256;
+                checksum16 = (checksum16 + ((i % 2 == 0) ? image[i] : image[i] * 256)) % 0x10000;
+            }
+            hexTextBox1.LoadBin(image);
+
+            label_w_checksum.Text = checksum16.ToString("X4") + " (Hex)";
+            label2.Text = "Filename: " + System.IO.Path.GetFileName(path);
+            txBxOpenfile.Text = path;
+            writer_status |= 1;
+            EnableButton();
+        }
+
         private void btnUpdate_Click(object sender, System.EventArgs e)
         {
             DateTime t1 = DateTime.Now;
@@ -870,6 +915,21 @@ namespace Writer
                 {
 
                 }
+            }
+        }
+
+        /// <summary>
+        /// Edits the configuration word that btnUpdate_Click writes at 0x1a040.
+        /// </summary>
+        private void btnConfig_Click(object sender, EventArgs e)
+        {
+            Config epcform = new Config();
+            epcform.config_value_get(writer_type, testrom[64], testrom[65], true);
+            if (epcform.ShowDialog() == DialogResult.OK)
+            {
+                int config = epcform.config_value_give();
+                testrom[64] = Convert.ToByte(config % 256);
+                testrom[65] = Convert.ToByte((config / 256) % 256);
             }
         }
 

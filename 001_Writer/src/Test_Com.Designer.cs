@@ -540,6 +540,7 @@ namespace Writer
             this.btnOpenfile.TabIndex = 2;
             this.btnOpenfile.UseVisualStyleBackColor = true;
             this.btnOpenfile.Text = "Open";
+            this.btnOpenfile.Click += new System.EventHandler(this.btnOpenfile_Click);
             // 
             // chkBox_BlankCheck
             // 
@@ -609,6 +610,7 @@ namespace Writer
             this.btnConfig.TabIndex = 2;
             this.btnConfig.UseVisualStyleBackColor = true;
             this.btnConfig.Text = "Config";
+            this.btnConfig.Click += new System.EventHandler(this.btnConfig_Click);
             // 
             // btnExit
             // 

@@ -1,0 +1,29 @@
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Writer.Tests
+{
+    /// <summary>
+    /// What a user does in the program's own dialogs.
+    /// </summary>
+    static class Dialogs
+    {
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Double-clicks choice child of field parent in the Config dialog's tree, then OK.
+        /// </summary>
+        public static void DoubleClickAndOk(Form dialog, int parent, int child)
+        {
+            TreeView tree = Find<TreeView>(dialog, "treeView1");
+            TreeNode node = tree.Nodes[parent].Nodes[child];
+            tree.SelectedNode = node;
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            Find<Button>(dialog, "btnOK").PerformClick();
+        }
+    }
+}
