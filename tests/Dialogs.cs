@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -24,6 +25,40 @@ namespace Writer.Tests
             typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
             Find<Button>(dialog, "btnOK").PerformClick();
+        }
+    
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control inner in All(c)) yield return inner;
+            }
+        }
+
+        /// <summary>
+        /// Types path as the file name of the (Mono) file dialog and presses Open.
+        /// </summary>
+        public static void OpenFile(Form dialog, string path)
+        {
+            foreach (Control c in All(dialog))
+            {
+                ComboBox box = c as ComboBox;
+                if (box != null && c.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown)
+                    box.Text = path;
+            }
+            foreach (Control c in All(dialog))
+            {
+                if (c is Button && c.Text == "Open") ((Button)c).PerformClick();
+            }
+        }
+
+        public static void Cancel(Form dialog)
+        {
+            foreach (Control c in All(dialog))
+            {
+                if (c is Button && c.Text == "Cancel") ((Button)c).PerformClick();
+            }
         }
     }
 }

@@ -123,6 +123,85 @@ namespace Writer
 
 
 
+        /// <summary>
+        /// Ticking picks a serial file and loads it; cancelling the dialog unticks the box.
+        /// </summary>
+        private void chkBxSerialNo_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.chkBxSerialNo.Checked == true)
+            {
+                OpenFileDialog openFileDialog1 = new OpenFileDialog();
+                openFileDialog1.Filter = "serial file (*.txt)|*.txt";
+                if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    load_serial_file(openFileDialog1.FileName);
+                }
+                else
+                {
+                    this.chkBxSerialNo.Checked = false;
+                }
+            }
+            else
+            {
+                this.EnableButton();
+            }
+        }
+
+        /// <summary>
+        /// Loads a serial file: the first line gives 1 to 4 reference addresses, each further line
+        /// one entry with one value per address, all read with char2int. The range becomes the
+        /// whole table.
+        /// </summary>
+        private void load_serial_file(string path)
+        {
+            char[] separator = new char[] { ' ' };
+            string[] lines = System.IO.File.ReadAllLines(path);
+            string[] addresses = lines[0].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+            int entries = 0;
+            for (int i = 1; i < lines.Length; i++)
+            {
+                if (lines[i].Trim() != "")
+                {
+                    entries++;
+                }
+            }
+
+            this.rollingword = addresses.Length;
+            int[] rollingaddr = new int[] { 0xFfff, 0xFfff, 0xFfff, 0xFfff };
+            this.rolling_buffer = new int[this.rollingword][];
+            for (int k = 0; k < this.rollingword; k++)
+            {
+                rollingaddr[k] = char2int(addresses[k]);
+                this.rolling_buffer[k] = new int[entries];
+            }
+            this.rollingaddr1 = rollingaddr[0];
+            this.rollingaddr2 = rollingaddr[1];
+            this.rollingaddr3 = rollingaddr[2];
+            this.rollingaddr4 = rollingaddr[3];
+
+            int entry = 0;
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] values = lines[i].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                if (values.Length == 0)
+                {
+                    continue;
+                }
+                for (int k = 0; k < this.rollingword; k++)
+                {
+                    this.rolling_buffer[k][entry] = char2int(values[k]);
+                }
+                entry++;
+            }
+
+            this.txtBxSerialFile.Text = path;
+            this.rolling_start = 1;
+            this.rolling_stop = entries;
+            this.txtBx_start_rolling_buffer.Text = Convert.ToString(this.rolling_start);
+            this.txtBx_end_rolling_buffer.Text = Convert.ToString(this.rolling_stop);
+            this.EnableButton();
+        }
+
         private void lblSerialFile_Click(object sender, EventArgs e)
         {
 

@@ -1107,6 +1107,7 @@ namespace Writer
             this.chkBxSerialNo.TabIndex = 0;
             this.chkBxSerialNo.UseVisualStyleBackColor = true;
             this.chkBxSerialNo.Text = "Serial Number File";
+            this.chkBxSerialNo.CheckedChanged += new System.EventHandler(this.chkBxSerialNo_CheckedChanged);
             // 
             // lblSerialFile
             // 
@@ -1142,7 +1143,6 @@ namespace Writer
             this.txtBx_start_rolling_buffer.Name = "txtBx_start_rolling_buffer";
             this.txtBx_start_rolling_buffer.Size = new System.Drawing.Size(55, 19);
             this.txtBx_start_rolling_buffer.TabIndex = 4;
-            this.txtBx_start_rolling_buffer.CausesValidation = false;
             this.txtBx_start_rolling_buffer.Validating += new System.ComponentModel.CancelEventHandler(this.OnValidating);
             this.txtBx_start_rolling_buffer.Leave += new System.EventHandler(this.OnLeave);
             // 
@@ -1161,7 +1161,6 @@ namespace Writer
             this.txtBx_end_rolling_buffer.Name = "txtBx_end_rolling_buffer";
             this.txtBx_end_rolling_buffer.Size = new System.Drawing.Size(60, 19);
             this.txtBx_end_rolling_buffer.TabIndex = 6;
-            this.txtBx_end_rolling_buffer.CausesValidation = false;
             this.txtBx_end_rolling_buffer.Validating += new System.ComponentModel.CancelEventHandler(this.OnValidating);
             this.txtBx_end_rolling_buffer.Leave += new System.EventHandler(this.OnLeave);
             // 
