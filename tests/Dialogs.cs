@@ -37,10 +37,16 @@ namespace Writer.Tests
         }
 
         /// <summary>
-        /// Types path as the file name of the (Mono) file dialog and presses Open.
+        /// Types path as the file name of the (Mono) file dialog and presses Open; any other
+        /// window, a message, is closed.
         /// </summary>
         public static void OpenFile(Form dialog, string path)
         {
+            if (dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null)
+            {
+                dialog.Close();
+                return;
+            }
             foreach (Control c in All(dialog))
             {
                 ComboBox box = c as ComboBox;
