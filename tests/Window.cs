@@ -74,7 +74,10 @@ namespace Writer.Tests
 
         public void Dispose()
         {
-            Modal.While(() => { Form.Close(); Form.Dispose(); Application.DoEvents(); });
+            if (!Form.IsDisposed)
+            {
+                Modal.While(() => { Form.Close(); Form.Dispose(); Application.DoEvents(); });
+            }
         }
     }
 

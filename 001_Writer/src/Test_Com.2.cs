@@ -389,6 +389,16 @@ namespace Writer
 
         #endregion
 
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(this.Text);
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             int type_changed = writer_type;
