@@ -15,18 +15,23 @@ namespace Writer.Tests
         }
 
         /// <summary>
-        /// Double-clicks choice child of field parent in the Config dialog's tree, then OK.
+        /// Double-clicks choice child of field parent in the Config dialog's tree.
         /// </summary>
-        public static void DoubleClickAndOk(Form dialog, int parent, int child)
+        public static void DoubleClick(Form dialog, int parent, int child)
         {
             TreeView tree = Find<TreeView>(dialog, "treeView1");
             TreeNode node = tree.Nodes[parent].Nodes[child];
             tree.SelectedNode = node;
             typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+        }
+
+        public static void DoubleClickAndOk(Form dialog, int parent, int child)
+        {
+            DoubleClick(dialog, parent, child);
             Find<Button>(dialog, "btnOK").PerformClick();
         }
-    
+
         static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)

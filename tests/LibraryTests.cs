@@ -121,15 +121,6 @@ namespace Writer.Tests
             return config;
         }
 
-        static void DoubleClick(Config config, int parent, int child)
-        {
-            TreeView tree = Dialogs.Find<TreeView>(config, "treeView1");
-            TreeNode node = tree.Nodes[parent].Nodes[child];
-            tree.SelectedNode = node;
-            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", Private)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-        }
-
         [Fact]
         public void Config_tree_and_edits_of_a_14_bit_family()
         {
@@ -140,8 +131,8 @@ namespace Writer.Tests
                 Assert.Equal("FOSC = HS", tree.Nodes[0].Text);
                 Assert.Equal("CPT = OFF", tree.Nodes[2].Text);
 
-                DoubleClick(config, 0, 1);
-                DoubleClick(config, 2, 0);
+                Dialogs.DoubleClick(config, 0, 1);
+                Dialogs.DoubleClick(config, 2, 0);
                 Assert.Equal(0x3FF5, config.config_value_give());
                 Assert.Equal("FOSC = NS", tree.Nodes[0].Text);
                 Assert.Equal("Config data = 3FF5H", Dialogs.Find<Label>(config, "label1").Text);
@@ -158,8 +149,8 @@ namespace Writer.Tests
                 Assert.Equal("FOSC = NO", tree.Nodes[1].Text);
                 Assert.Equal("BIAS = 1/3 BIAS", tree.Nodes[7].Text);
 
-                DoubleClick(config, 8, 1);
-                DoubleClick(config, 6, 3);
+                Dialogs.DoubleClick(config, 8, 1);
+                Dialogs.DoubleClick(config, 6, 3);
                 Assert.Equal(0x5634, config.config_value_give());
                 Assert.Equal("LCD01 = Ext mode", tree.Nodes[8].Text);
             }
