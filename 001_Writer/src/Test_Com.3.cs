@@ -721,7 +721,7 @@ namespace Writer
                     ProgressStatus1.Text = "Verify Success";
                     LogAMessage("Verify Success");
                 }
-                catch (Exception err)
+                catch (Exception)
                 {
                     LogAMessage("Verify Fail");
                     MessageBox.Show("Verify Fail");
@@ -756,7 +756,7 @@ namespace Writer
                 for (int k = 0; k < count; k++)
                 {
                     if (readbuffer[k] != data[i + k])
-                        throw new System.ApplicationException("Verify Fail at " + (address + i + k).ToString("X6") + "H");
+                        throw new System.ApplicationException();
                 }
                 ProgressBar1.PerformStep();
             }
