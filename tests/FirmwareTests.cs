@@ -53,6 +53,9 @@ namespace Writer.Tests
         {
             using (Window w = new Window())
             {
+                // Start Mode leaves the progress bar a range of its own (4 for MK7A11P).
+                w.Choose("MK7A11P", 0);
+                Assert.Empty(w.Click("btn_start_mode"));
                 string good = Hex.File("good.rom", Rom(Firmware(0x4400), true));
                 Assert.DoesNotContain("Error", Modal.While(() => w.Control<Button>("btnFirmwareUpdate").PerformClick(), f => Dialogs.OpenFile(f, good)));
                 Assert.Contains("Firmware Updated Success.", w.Text("rtb_status"));

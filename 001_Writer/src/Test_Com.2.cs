@@ -207,6 +207,9 @@ namespace Writer
             timer1.Stop();
             try
             {
+                ProgressBar1.Minimum = 0;
+                ProgressBar1.Maximum = 100;
+                ProgressBar1.Value = 0;
                 #region Erasing
                 ProgressStatus1.Text = "Erasing...";
                 prog_pic.SetProgramPin();
