@@ -44,7 +44,7 @@ namespace Writer.Tests
             byte[] plain = Encoding.ASCII.GetBytes(Hex.IntelHex(firmware));
             string body = Convert.ToBase64String(des.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length));
             string md5 = BitConverter.ToString(new MD5CryptoServiceProvider().ComputeHash(Encoding.ASCII.GetBytes(goodMd5 ? body : body + "x")));
-            string header = "Writer-E5 firmware test";
+            string header = "Writer firmware test";
             return header.Length.ToString("X4") + header + md5.Length.ToString("X4") + md5 + body;
         }
 

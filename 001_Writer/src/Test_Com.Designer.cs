@@ -188,7 +188,7 @@ namespace Writer
             // updateToolStripMenuItem
             // 
             this.updateToolStripMenuItem.Name = "updateToolStripMenuItem";
-            this.updateToolStripMenuItem.Text = "Update Writer-E5 Firmware";
+            this.updateToolStripMenuItem.Text = "Update Writer Firmware";
             this.updateToolStripMenuItem.Click += new System.EventHandler(this.updateToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem
@@ -631,7 +631,7 @@ namespace Writer
             this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new System.Drawing.Size(230, 55);
             this.groupBox6.TabIndex = 3;
-            this.groupBox6.Text = "Writer-E5 Firmware";
+            this.groupBox6.Text = "Writer Firmware";
             // 
             // btnFirmwareUpdate
             // 
@@ -704,7 +704,7 @@ namespace Writer
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(230, 180);
             this.groupBox4.TabIndex = 0;
-            this.groupBox4.Text = "Writer-E5 Status";
+            this.groupBox4.Text = "Writer Status";
             // 
             // label4
             // 
@@ -822,7 +822,7 @@ namespace Writer
             this.groupBox8.Name = "groupBox8";
             this.groupBox8.Size = new System.Drawing.Size(230, 85);
             this.groupBox8.TabIndex = 1;
-            this.groupBox8.Text = "Writer-E5 Version";
+            this.groupBox8.Text = "Writer Version";
             // 
             // label14
             // 

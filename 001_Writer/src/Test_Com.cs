@@ -698,7 +698,7 @@ namespace Writer {
 			DateTime limit = DateTime.Now.AddMilliseconds(timeout);
 			while(t_USB1.ReadBufferSize < length){
 				if(DateTime.Now > limit){
-					throw new TimeoutException("Writer-E5 TimeOut. "+text);
+					throw new TimeoutException("Writer TimeOut. "+text);
 				}
 				System.Threading.Thread.Sleep(1);
 			}
