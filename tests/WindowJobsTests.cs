@@ -58,6 +58,17 @@ namespace Writer.Tests
                 Assert.Empty(w.Click("btn_testing_Read"));
                 Assert.Equal("3A5C", w.Text("txtBx_Read_value"));
                 Assert.Equal("Read data Success", w.Status);
+
+                // A character that is not a hex digit is refused, and nothing is written.
+                w.Control<TextBox>("txtBx_prog_addr").Text = "01G3";
+                Assert.Equal(new[] { "Read Prog Fail" }, w.Click("btn_testing_prog"));
+                w.Control<TextBox>("txtBx_prog_addr").Text = "0123";
+                w.Control<TextBox>("txtBx_prog_value").Text = "12G4";
+                Assert.Equal(new[] { "Read Prog Fail" }, w.Click("btn_testing_prog"));
+                Assert.Empty(w.Click("btn_testing_Read"));
+                Assert.Equal("3A5C", w.Text("txtBx_Read_value"));
+                w.Control<TextBox>("txtBx_read_addr").Text = "01G3";
+                Assert.Equal(new[] { "Read data Fail" }, w.Click("btn_testing_Read"));
                 Assert.Empty(w.Click("btn_end_mode"));
             }
         }

@@ -485,8 +485,8 @@ namespace Writer
                 {
                     treeView1.Nodes.Add("EXT_CLK = EXT_CLK(PA4) pin is time source input & PA4 input");
                 }
-                treeView1.Nodes[5].Nodes.Add("EXT_CLK(PC4) pin is normal I/O pin");
-                treeView1.Nodes[5].Nodes.Add("EXT_CLK(PC4) pin is time source input & PA4 input");
+                treeView1.Nodes[5].Nodes.Add("EXT_CLK(PA4) pin is normal I/O pin");
+                treeView1.Nodes[5].Nodes.Add("EXT_CLK(PA4) pin is time source input & PA4 input");
             }
             else if (writer_type == 6)
             {

@@ -99,7 +99,7 @@ namespace Writer
                     if ((PCB_version / 1000) > 0)
                     {
                         lb_pcb_version.Text =
-                            ((PCB_version / 100) % 10).ToString("D2") + "." +
+                            ((PCB_version / 100) % 100).ToString("D2") + "." +
                             (PCB_version % 100).ToString("D2");
                     }
                     else
@@ -176,7 +176,7 @@ namespace Writer
             {
                 if (openFileDialog1.CheckFileExists)
                 {
-                    fs1 = new FileStream(openFileDialog1.FileName, FileMode.OpenOrCreate);
+                    fs1 = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
                     StreamReader sr = new StreamReader(fs1);
                     content = sr.ReadToEnd();
                     fs1.Close();
@@ -187,9 +187,17 @@ namespace Writer
             {
                 return;
             }
-            hex = content.Substring(4, Convert.ToInt32(content.Substring(0, 4), 16));
-            md5 = content.Substring((hex.Length + 8), Convert.ToInt32(content.Substring(hex.Length + 4, 4), 16));
-            hexstr = Crypto.decrypt3des(content.Substring(hex.Length + 8 + md5.Length), "FIRMWARE_KEY_PLACEHOLDER");//hex
+            try
+            {
+                hex = content.Substring(4, Convert.ToInt32(content.Substring(0, 4), 16));
+                md5 = content.Substring((hex.Length + 8), Convert.ToInt32(content.Substring(hex.Length + 4, 4), 16));
+                hexstr = Crypto.decrypt3des(content.Substring(hex.Length + 8 + md5.Length), "FIRMWARE_KEY_PLACEHOLDER");//hex
+            }
+            catch (Exception)
+            {
+                // A malformed file changes nothing, as a short one does.
+                return;
+            }
             MD5 je = new MD5CryptoServiceProvider();
             ASCIIEncoding ace = new ASCIIEncoding();
             byte[] ha = je.ComputeHash(ace.GetBytes(content.Substring(hex.Length + 8 + md5.Length)));
@@ -210,6 +218,11 @@ namespace Writer
                 ProgressBar1.Minimum = 0;
                 ProgressBar1.Maximum = 100;
                 ProgressBar1.Value = 0;
+                // An image of the wrong size is refused before the chip is erased.
+                if (data.Length != 0x4400)
+                {
+                    throw new Exception();
+                }
                 #region Erasing
                 ProgressStatus1.Text = "Erasing...";
                 prog_pic.SetProgramPin();
@@ -227,10 +240,6 @@ namespace Writer
                 #endregion
                 #region Writing..
                 ProgressStatus1.Text = "Writing...";
-                if (data.Length != 0x4400)
-                {
-                    throw new Exception();
-                }
                 prog_pic.SetProgramPin();
                 prog_pic.LoadConfiguration(0x7FFE);
                 for (int address = 0x2000; address < 0x2100; address++)

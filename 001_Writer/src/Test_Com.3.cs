@@ -931,6 +931,7 @@ namespace Writer
                 testrom[64] = Convert.ToByte(config % 256);
                 testrom[65] = Convert.ToByte((config / 256) % 256);
             }
+            epcform.Dispose();
         }
 
         private void btnE5Config_Click(object sender, EventArgs e)
@@ -939,6 +940,7 @@ namespace Writer
             // Passes e5_config as a low byte and a high byte. The last argument is false.
             epcform.config_value_get(e5_writer_type, Convert.ToByte(e5_config % 256), Convert.ToByte((e5_config / 256) % 256), false);
             epcform.ShowDialog();
+            epcform.Dispose();
         }
     }
 }

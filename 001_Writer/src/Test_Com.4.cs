@@ -404,8 +404,8 @@ namespace Writer
 		            // get address
 		            int write_adress = 0;
                     // Reads exactly the first four characters as hex, rightmost first. Text
-                    // shorter than four characters throws inside Substring and is reported as a
-                    // failure. Extra characters are ignored.
+                    // shorter than four characters, or a character that is not hex, throws and is
+                    // reported as a failure. Extra characters are ignored.
                     for (int i = 0; i < 4; ++i)
                     {
                         int multipler = 1;
@@ -468,10 +468,11 @@ namespace Writer
                         //f
                         else if (char_value == 'f')
                             int_value = 15;
+                        //not hex
+                        else
+                            throw new Exception();
 
 
-                        // A character that is not hex leaves int_value at 0, so "12G4" parses as
-                        // 0x1204 with no error.
                         write_adress = write_adress + (int_value * multipler);
                     }
 
@@ -538,6 +539,9 @@ namespace Writer
                         //f
                         else if (char_value == 'f')
                             int_value = 15;
+                        //not hex
+                        else
+                            throw new Exception();
 
 
                         write_value = write_value + (int_value * multipler);
@@ -619,7 +623,7 @@ namespace Writer
 
                         int int_value = 0;
                         // Parsing follows the write handler: four hex characters, and any non-hex
-                        // character counts as 0.
+                        // character is a failure.
                         char char_value = Convert.ToChar(txtBx_read_addr.Text.Substring(3 - i, 1).ToLower());
 
                         //0
@@ -670,6 +674,9 @@ namespace Writer
                         //f
                         else if (char_value == 'f')
                             int_value = 15;
+                        //not hex
+                        else
+                            throw new Exception();
 
 
                         read_address = read_address + (int_value * multipler);
@@ -716,7 +723,7 @@ namespace Writer
 
         /// <summary>
         /// Enters programming mode with command 0x90, which carries writer_type and
-        /// writer_type_pin. No reply bytes are expected, and errors are swallowed with no message.
+        /// writer_type_pin. No reply bytes are expected; an error is logged and shown.
         /// </summary>
         private void btn_start_mode_Click(object sender, EventArgs e)
         {
@@ -756,6 +763,9 @@ namespace Writer
 
                 catch (Exception err)
                 {
+                    LogAMessage("Start Mode Fail");
+                    MessageBox.Show("Start Mode Fail");
+                    ProgressStatus1.Text = "Start Mode Fail";
                 }
             }
 
@@ -765,8 +775,8 @@ namespace Writer
         }
 
         /// <summary>
-        /// Leaves programming mode with command 0x91. Unlike 0x90 it sends no pin byte, and errors
-        /// are swallowed with no message.
+        /// Leaves programming mode with command 0x91. Unlike 0x90 it sends no pin byte; an error is
+        /// logged and shown.
         /// </summary>
         private void btn_end_mode_Click(object sender, EventArgs e)
         {
@@ -805,6 +815,9 @@ namespace Writer
 
                 catch (Exception err)
                 {
+                    LogAMessage("End Mode Fail");
+                    MessageBox.Show("End Mode Fail");
+                    ProgressStatus1.Text = "End Mode Fail";
                 }
             }
 
