@@ -53,6 +53,9 @@ namespace Writer.Tests
             little.LoadBin(data);
             Assert.StartsWith("00000000h: 0201 4241 7F10 FF00 0033", Text(little).Text);
             Assert.Equal(new byte[] { 0x01, 0x02, 0x41, 0x42, 0x10, 0x7F, 0x00, 0xFF, 0x33, 0x00 }, little.GetBuffer());
+            // The padding of the last group is not data.
+            little.AppendBin(new byte[] { 0x44 });
+            Assert.Equal(new byte[] { 0x01, 0x02, 0x41, 0x42, 0x10, 0x7F, 0x00, 0xFF, 0x33, 0x44 }, little.GetBuffer());
 
             HexTextBox big = Box(HexTextBox.Endian_Mode.Big, HexTextBox.Data_type.Word);
             big.LoadFile(path, false);
@@ -68,9 +71,25 @@ namespace Writer.Tests
             bytes.Clear();
             Assert.Empty(bytes.GetBuffer());
 
-            // Blanks go; every other character is one byte, its character code.
-            bytes.LoadStringHex("0A\r\n B\t");
-            Assert.Equal(new byte[] { 0x30, 0x41, 0x42 }, bytes.GetBuffer());
+            // Blanks go; each two hex digits are one byte.
+            bytes.LoadStringHex("0A 1b\r\n ff\t");
+            Assert.Equal(new byte[] { 0x0A, 0x1B, 0xFF }, bytes.GetBuffer());
+        }
+
+        [Fact]
+        public void HexTextBox_rows_run_on_across_the_read_chunks_of_a_file()
+        {
+            byte[] data = new byte[2050];
+            for (int k = 0; k < data.Length; k++) data[k] = (byte)k;
+            string path = Path.Combine(Path.GetTempPath(), "writer-rows.bin");
+            File.WriteAllBytes(path, data);
+
+            HexTextBox box = Box(HexTextBox.Endian_Mode.Big, HexTextBox.Data_type.Byte);
+            box.nData_per_Row = 3;
+            box.LoadFile(path, false);
+            Assert.StartsWith("000007FEh: FE FF 00 ;", Text(box).Lines[682]);
+            Assert.StartsWith("00000801h: 01       ;", Text(box).Lines[683]);
+            Assert.Equal(data, box.GetBuffer());
         }
 
         [Fact]
@@ -87,6 +106,12 @@ namespace Writer.Tests
             Type(text, 11 + 5 * 8 + 2 + 2, Keys.A, 'A');   // third character of the char column
             Assert.Equal(new byte[] { 0x01, 0x74, 0x41, 0x20 }, box.GetBuffer());
             Assert.Contains(";  tA ", text.Text);
+
+            // Delete would shorten the line: it is not let through.
+            text.Select(11 + 5 * 8 + 2, 0);
+            KeyEventArgs delete = new KeyEventArgs(Keys.Delete);
+            typeof(RichTextBox).GetMethod("OnKeyDown", Private).Invoke(text, new object[] { delete });
+            Assert.True(delete.SuppressKeyPress);
         }
 
         /// <summary>
@@ -99,6 +124,16 @@ namespace Writer.Tests
             typeof(RichTextBox).GetMethod("OnKeyDown", Private).Invoke(text, new object[] { down });
             if (!down.SuppressKeyPress)
                 typeof(RichTextBox).GetMethod("OnKeyPress", Private).Invoke(text, new object[] { new KeyPressEventArgs(c) });
+        }
+
+        [Fact]
+        public void T_usb_closes_the_device_when_disposed()
+        {
+            T_USB.T_USB usb = new T_USB.T_USB(0x18B6, 0x1801, 0xFFF, 0xFFF);
+            usb.Init();
+            Assert.True(usb.IsConnected());
+            usb.Dispose();
+            Assert.False(usb.IsConnected());
         }
 
         [Fact]

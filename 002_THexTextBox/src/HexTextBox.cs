@@ -32,9 +32,8 @@ namespace T_HexTextBox
         }
 
         /// <summary>
-        /// Chunk size for LoadFile. Row starts there are tested on the chunk-relative index, so
-        /// rows line up across chunks only while this is a multiple of _nData_per_Row * _nByte (8 ×
-        /// 1 = 8 divides 2048).
+        /// Chunk size for LoadFile. Row starts are tested on the offset in the file, so rows run on
+        /// across chunks; a group must not straddle two chunks (2048 is a multiple of 1, 2 and 4).
         /// </summary>
         private const int c_ReadSize = 2048;
         /// <summary>
@@ -132,7 +131,7 @@ namespace T_HexTextBox
             byte[] binout = new byte[c_ReadSize];
             _filesize = fs.Length;
             long readAll = 0;
-            int readSize;
+            int readSize = 0;
             String rtempl12, rtempl3;
             rtempl12 = "";
             rtempl3 = "";
@@ -156,7 +155,7 @@ namespace T_HexTextBox
                 while (i < readSize)
                 {
                     // 地址行
-                    if (i % (_nData_per_Row * _nByte) == 0)
+                    if ((readAll + i) % (_nData_per_Row * _nByte) == 0)
                     {
                         // The first row has nothing pending to flush. Every later row start first
                         // writes out the previous row as "addr: groups ; chars".
@@ -246,7 +245,8 @@ namespace T_HexTextBox
             {
                 // Pads the last row with blank groups so the "; " separator and char column stay
                 // at the same column as on full rows. The loop does nothing when the data ends on
-                // a row boundary.
+                // a row boundary. i counts from the start of the file here.
+                i += readAll - readSize;
                 while (((i / (long)_nByte) % (long)_nData_per_Row) != 0)
                 {
                     rtempl12 = rtempl12 + new string(' ', _nNibble) + " ";
@@ -263,9 +263,8 @@ namespace T_HexTextBox
 
         public void LoadFile(string path, bool hex)
         {
-            // OpenOrCreate creates an empty file when the path does not exist, which then loads as
-            // an empty view.
-            FileStream fs = new FileStream(path, FileMode.OpenOrCreate);
+            // Opened for reading only, so a read-only file loads too.
+            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
             if (hex)
             {
                 // With true the reader detects a byte order mark and falls back to UTF-8.
@@ -289,9 +288,10 @@ namespace T_HexTextBox
         {
             // Round-trips through the displayed text, so the current endian and grouping settings
             // must match those the text was built with.
+            // The zeros that pad the last group are not data: only _filesize bytes are kept.
             byte[] lastbuff = GetBuffer();
-            int lastlenth = lastbuff.Length;
-            Array.Resize(ref lastbuff, lastbuff.Length + fs.Length);
+            int lastlenth = (int)Math.Min(lastbuff.Length, _filesize);
+            Array.Resize(ref lastbuff, lastlenth + fs.Length);
             Array.Copy(fs, 0, lastbuff, lastlenth, fs.Length);
             LoadBin(lastbuff);
         }
@@ -524,6 +524,10 @@ namespace T_HexTextBox
             fs = fs.Replace("\t", "");
             fs = fs.Replace(" ", "");
             //以上去除多余字符
+            // Each two hex digits are one byte; the rest of the layout reads one char per byte.
+            char[] bytes = new char[fs.Length / 2];
+            for (int k = 0; k < bytes.Length; k++) bytes[k] = (char)Convert.ToByte(fs.Substring(k * 2, 2), 16);
+            fs = new string(bytes);
             _filesize = fs.Length;
             string rtempl12, rtempl3;
             rtempl12 = "";
@@ -1032,7 +1036,7 @@ namespace T_HexTextBox
             }
             // 最后只能修改字符区所有可见字符
             else if (!_forceoverwrite || !(((e.KeyCode >= Keys.NumPad0 && (e.KeyCode <= Keys.Divide || e.KeyCode == Keys.Return))
-                || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode > Keys.End && e.KeyCode < Keys.Oem8) || (e.KeyCode == Keys.Space))))
+                || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode > Keys.Delete && e.KeyCode < Keys.Oem8) || (e.KeyCode == Keys.Space))))
             {
                 e.SuppressKeyPress = true;
             }

@@ -81,14 +81,22 @@ namespace T_USB
         #region Dispose
 
         /// <summary>
-        /// Only the designer container is disposed here. The device link is closed from the
-        /// finalizer, not here.
+        /// Disposing closes the device link and the timer that Init opened. Dispose suppresses the
+        /// finalizer, which closes the link otherwise.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (this.eventTimer != null))
+            {
+                this.eventTimer.Dispose();
+            }
+            if (disposing && (this.hUsb != 0))
+            {
+                USBClose(this.hUsb);
             }
             base.Dispose(disposing);
         }
@@ -212,6 +220,16 @@ namespace T_USB
             Boolean status;
             status = true;
 
+            // A second Init first closes what the last one opened.
+            if (this.eventTimer != null)
+            {
+                this.eventTimer.Dispose();
+            }
+            if (this.hUsb != 0)
+            {
+                USBClose(this.hUsb);
+            }
+
             // USBInit runs before USBOpen on every Init call, and its return value is not looked
             // at.
             USBInit();
@@ -220,7 +238,7 @@ namespace T_USB
             // is 0, so callers learn the open result from IsConnected.
             this.hUsb = USBOpen(this.nVendor, this.nProductID, this.nReadBuffer, this.nWriteBuffer);
 
-            // Each Init call creates and enables another Windows Forms timer. Its ticks are raised
+            // Each Init call creates and enables a new Windows Forms timer. Its ticks are raised
             // on the thread that runs the message loop.
             this.eventTimer = new System.Windows.Forms.Timer();
             // The tick period is twice the constant: 50 * 2 = 100 ms.
