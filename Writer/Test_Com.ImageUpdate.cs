@@ -102,9 +102,8 @@ namespace Writer
                         // Flash Erase
                         address = 0x1a100;
                         buffer[0] = 0x43;	// Command
-                        // Splits a 24-bit target address into three bytes, high to low. The top
-                        // byte depends on intial_flash_address.
-                        buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                        // Splits a 24-bit target address into three bytes, high to low.
+                        buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                         buffer[2] = System.Convert.ToByte((address / 256) % 256);
                         buffer[3] = System.Convert.ToByte(address % 256);
                         buffer[4] = System.Convert.ToByte(checksum16 % 256);
@@ -120,7 +119,7 @@ namespace Writer
                         // the two frames together fill six consecutive bytes.
                         address += 4;
                         buffer[0] = 0x42;	// Command
-                        buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                        buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                         buffer[2] = System.Convert.ToByte((address / 256) % 256);
                         buffer[3] = System.Convert.ToByte(address % 256);
                         buffer[4] = System.Convert.ToByte(writer_type_pin % 256);
@@ -180,7 +179,7 @@ namespace Writer
                         // flash protect word
                         address = 0x1a040;
                         buffer[0] = 0x42;	// Command
-                        buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                        buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                         buffer[2] = System.Convert.ToByte((address / 256) % 256);
                         buffer[3] = System.Convert.ToByte(address % 256);
                         buffer[4] = System.Convert.ToByte(testrom[64]);
@@ -198,7 +197,7 @@ namespace Writer
                         // erase/protect pair at 0x1a100.
                         address = 0x1a102;
                         buffer[0] = 0x43;	// Command
-                        buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                        buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                         buffer[2] = System.Convert.ToByte((address / 256) % 256);
                         buffer[3] = System.Convert.ToByte(address % 256);
                         buffer[4] = System.Convert.ToByte(255);
@@ -211,7 +210,7 @@ namespace Writer
 
                         address = 0x1a111;
                         buffer[0] = 0x42;	// Command
-                        buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                        buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                         buffer[2] = System.Convert.ToByte((address / 256) % 256);
                         buffer[3] = System.Convert.ToByte(address % 256);
                         buffer[4] = 0;
@@ -305,10 +304,9 @@ namespace Writer
                         buffer[3] = 0x04;
                         // The serial count is rolling_stop - rolling_start + 1, inclusive of both
                         // ends, sent high byte first across four bytes. For example, start 1 and
-                        // stop 300 gives 300, sent as 0x00 0x00 0x01 0x2C, provided
-                        // intial_flash_address splits out the third byte.
+                        // stop 300 gives 300, sent as 0x00 0x00 0x01 0x2C.
                         buffer[4] = System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 16777216) % 256);
-                        buffer[5] = System.Convert.ToByte(((rolling_stop - rolling_start + 1) / intial_flash_address) % 256);
+                        buffer[5] = System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 65536) % 256);
                         buffer[6] = System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 256) % 256);
                         buffer[7] = System.Convert.ToByte(((rolling_stop - rolling_start + 1) % 256));
                         readbuffer = CommandwithAck(buffer, 4, "");
@@ -334,7 +332,7 @@ namespace Writer
                         // the catch below reports "Update Fail".
                         if ((readbuffer[0] != 0) || (readbuffer[1] != rollingword) || (readbuffer[2] != 0x06) || (readbuffer[3] != 0x00))
                             throw new System.ApplicationException();
-                        if ((readbuffer[4] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 16777216) % 256)) ||(readbuffer[5] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) / intial_flash_address) % 256)) || (readbuffer[6] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 256) % 256)) || (readbuffer[7] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) % 256))))
+                        if ((readbuffer[4] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 16777216) % 256)) ||(readbuffer[5] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 65536) % 256)) || (readbuffer[6] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) / 256) % 256)) || (readbuffer[7] != System.Convert.ToByte(((rolling_stop - rolling_start + 1) % 256))))
                             throw new System.ApplicationException();
 
                         //set reference memory address 
@@ -496,7 +494,7 @@ namespace Writer
                                 if (i2 != (rolling_stop - 1))
                                 {
                                     buffer[0] = 0x43;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
 									// rolling_buffer[0] must hold at least rolling_stop entries.
@@ -514,7 +512,7 @@ namespace Writer
                                 else
                                 {
                                     buffer[0] = 0x42;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
                                     buffer[4] = System.Convert.ToByte((rolling_buffer[0][i2] / 256) % 256);
@@ -543,7 +541,7 @@ namespace Writer
                                 if (i2 != (rolling_stop - 1))
                                 {
                                     buffer[0] = 0x43;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
 									buffer[4] = System.Convert.ToByte((rolling_buffer[1][i2] / 256) % 256);
@@ -558,7 +556,7 @@ namespace Writer
                                 else
                                 {
                                     buffer[0] = 0x42;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
                                     buffer[4] = System.Convert.ToByte((rolling_buffer[1][i2] / 256) % 256);	//high first
@@ -585,7 +583,7 @@ namespace Writer
                                 if (i2 != (rolling_stop - 1))
                                 {
                                     buffer[0] = 0x43;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
 									buffer[4] = System.Convert.ToByte((rolling_buffer[2][i2] / 256) % 256);
@@ -600,7 +598,7 @@ namespace Writer
                                 else
                                 {
                                     buffer[0] = 0x42;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
                                     buffer[4] = System.Convert.ToByte((rolling_buffer[2][i2] / 256) % 256);	//high first
@@ -625,7 +623,7 @@ namespace Writer
                                 if (i2 != (rolling_stop - 1))
                                 {
                                     buffer[0] = 0x43;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
 									buffer[4] = System.Convert.ToByte((rolling_buffer[3][i2] / 256) % 256);
@@ -640,7 +638,7 @@ namespace Writer
                                 else
                                 {
                                     buffer[0] = 0x42;	// Command
-                                    buffer[1] = System.Convert.ToByte((address / intial_flash_address) % 256);
+                                    buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                                     buffer[2] = System.Convert.ToByte((address / 256) % 256);
                                     buffer[3] = System.Convert.ToByte(address % 256);
                                     buffer[4] = System.Convert.ToByte((rolling_buffer[3][i2] / 256) % 256);	//high first
@@ -742,7 +740,7 @@ namespace Writer
             {
                 int count = Math.Min(32, data.Length - i);
                 buffer[0] = 0x41;	// Command
-                buffer[1] = System.Convert.ToByte(((address + i) / intial_flash_address) % 256);
+                buffer[1] = System.Convert.ToByte(((address + i) / 65536) % 256);
                 buffer[2] = System.Convert.ToByte(((address + i) / 256) % 256);
                 buffer[3] = System.Convert.ToByte((address + i) % 256);
                 buffer[4] = System.Convert.ToByte(count);

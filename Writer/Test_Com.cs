@@ -877,8 +877,8 @@ namespace Writer {
 			if(er == 0){
 				// The modulo keeps only the low 16 bits so the value fits four hex digits, e.g.
 				// 0x12345 shows as 2345.
-				label_e5_chksum.Text=(e5_checksum16%intial_flash_address).ToString("X4")+" (Hex)";
-				label_e5_config.Text=(e5_config%intial_flash_address).ToString("X4")+" (Hex)";
+				label_e5_chksum.Text=(e5_checksum16%0x10000).ToString("X4")+" (Hex)";
+				label_e5_config.Text=(e5_config%0x10000).ToString("X4")+" (Hex)";
 				
 				label4.ForeColor=System.Drawing.Color.Black;
 				label5.ForeColor=System.Drawing.Color.Black;
