@@ -21,7 +21,7 @@ namespace Writer {
 		private const int software_version = 339;
 		private int checksum16 = 0;
 		private int checksum8 = 0;
-		const int supported_firmware_version = 825;
+		const int supported_firmware_version = 0x339;
 		int new_writer_type = 3;
 
 		int PIC_version = 0;
@@ -49,7 +49,7 @@ namespace Writer {
 		int rolling_start = 1;
 		int rolling_stop = 0;
 		const int intial_flash_address = 0x10000;
-		private const byte bytevalue_3f = 0x3f;
+		private const byte blank_word_high_byte = 0x3f;
 		byte program_option_r= 0xff;
 		T_HexTextBox.HexTextBox hexTextBox1 = new T_HexTextBox.HexTextBox();
 		T_HexTextBox.HexTextBox hexTextBox2;
@@ -221,7 +221,7 @@ namespace Writer {
 					testrom[i] = 0xff;
 				}
 				else{
-					testrom[i] = bytevalue_3f;
+					testrom[i] = blank_word_high_byte;
 				}
 			}
 			testrom[64]=0;
@@ -254,7 +254,7 @@ namespace Writer {
 		
 		void Test_Com_Load(object sender, System.EventArgs e){
 			//--- select USB ID (SELRANEX address)
-			t_USB1 = new T_USB.T_USB((ushort)0x18B6, (ushort)0x1801, (ushort)0xFFF, (ushort)0xFFF);
+			t_USB1 = new T_USB.T_USB(0x18B6, 0x1801, 0xFFF, 0xFFF);
 			t_USB1.Init();
 			
 			Init_Read_Register_File();
