@@ -442,7 +442,7 @@ namespace Writer
                     listBox1.SelectedIndex = 0;
                 }
                 writer_type = 1;
-                new_writer_type = 0;
+                ic_model = ic_name.MK7A10P;
             }
             else
                 if (comboBox1.Text == "MK7A11P")
@@ -466,7 +466,7 @@ namespace Writer
                         listBox1.SelectedIndex = 0;
                     }
                     writer_type = 3;
-                    new_writer_type = 2;
+                    ic_model = ic_name.MK7A11P;
                 }
                 else
                     if (comboBox1.Text == "MK6A12P")
@@ -490,7 +490,7 @@ namespace Writer
                             listBox1.SelectedIndex = 0;
                         }
                         writer_type = 0x16;
-                        new_writer_type = 0x10;
+                        ic_model = ic_name.MK6A12P;
                     }
                     else
                         if (comboBox1.Text == "MK6A11P")
@@ -514,7 +514,7 @@ namespace Writer
                                 listBox1.SelectedIndex = 0;
                             }
                             writer_type = 0x13;
-                            new_writer_type = 0x0D;
+                            ic_model = ic_name.MK6A11P;
                         }
                         else
                             if (comboBox1.Text == "MK7A20P")
@@ -550,7 +550,7 @@ namespace Writer
                                     listBox1.SelectedIndex = 0;
                                 }
                                 writer_type = 2;
-                                new_writer_type = 1;
+                                ic_model = ic_name.MK7A20P;
                             }
                             else
                                 if (comboBox1.Text == "MK7A21P")
@@ -580,7 +580,7 @@ namespace Writer
                                         listBox1.SelectedIndex = 0;
                                     }
                                     writer_type = 4;
-                                    new_writer_type = 4;
+                                    ic_model = ic_name.MK7A21P;
                                 }
                                 else
                                     if (comboBox1.Text == "MK7A25P")
@@ -610,7 +610,7 @@ namespace Writer
                                             listBox1.SelectedIndex = 0;
                                         }
                                         writer_type = 0x12;
-                                        new_writer_type = 0x0C;
+                                        ic_model = ic_name.MK7A25P;
                                     }
                                     else
                                         if (comboBox1.Text == "MK7A22P")
@@ -640,7 +640,7 @@ namespace Writer
                                                 listBox1.SelectedIndex = 0;
                                             }
                                             writer_type = 8;
-                                            new_writer_type = 5;
+                                            ic_model = ic_name.MK7A22P;
                                         }
                                         else
                                             if (comboBox1.Text == "MK7A23P")
@@ -670,7 +670,7 @@ namespace Writer
                                                     listBox1.SelectedIndex = 0;
                                                 }
                                                 writer_type = 12;
-                                                new_writer_type = 6;
+                                                ic_model = ic_name.MK7A23P;
                                             }
                                             else
                                                 if (comboBox1.Text == "MK9A120P")
@@ -678,7 +678,7 @@ namespace Writer
                                                     listBox1.Items.Add("MK9A120P-Die");
                                                     writer_type = 6;
                                                     listBox1.SelectedIndex = 0;
-                                                    new_writer_type = 11;
+                                                    ic_model = ic_name.MK9A120P;
                                                 }
                                                 else
                                                     if (comboBox1.Text == "MK8A03P")
@@ -686,7 +686,7 @@ namespace Writer
                                                         listBox1.Items.Add("MK8A03P-Die");
                                                         writer_type = 10;
                                                         listBox1.SelectedIndex = 0;
-                                                        new_writer_type = 7;
+                                                        ic_model = ic_name.MK8A03P;
                                                     }
                                                     else
                                                         if (comboBox1.Text == "MK9A50P")
@@ -694,7 +694,7 @@ namespace Writer
                                                             listBox1.Items.Add("MK9A50P-Die");
                                                             writer_type = 13;
                                                             listBox1.SelectedIndex = 0;
-                                                            new_writer_type = 10;
+                                                            ic_model = ic_name.MK9A50P;
                                                         }
                                                         else
                                                             if (comboBox1.Text == "MK9A35BP/EP")
@@ -702,7 +702,7 @@ namespace Writer
                                                                 listBox1.Items.Add("MK9A35BP/EP-Die");
                                                                 writer_type = 14;
                                                                 listBox1.SelectedIndex = 0;
-                                                                new_writer_type = 14;
+                                                                ic_model = ic_name.MK9A35BP;
                                                             }
                                                             else
                                                                 if (comboBox1.Text == "MK9A80P")
@@ -710,14 +710,14 @@ namespace Writer
                                                                     listBox1.Items.Add("MK9A80P-Die");
                                                                     writer_type = 5;
                                                                     listBox1.SelectedIndex = 0;
-                                                                    new_writer_type = 15;
+                                                                    ic_model = ic_name.MK9A80P;
                                                                 }
                                                                 else
                                                                 {
                                                                     listBox1.Items.Add("MK9A35P-Die");
                                                                     writer_type = 11;
                                                                     listBox1.SelectedIndex = 0;
-                                                                    new_writer_type = 9;
+                                                                    ic_model = ic_name.MK9A35P;
                                                                 }
             if (type_changed != writer_type)
             {

@@ -28,7 +28,7 @@ namespace Writer
             hexTextBox1.LoadFile(path, true);
             byte[] filebuffer = hexTextBox1.GetBuffer();
             byte[] image = new byte[getwritertypelength(writer_type)];
-            ic_type ic = new ic_type(new_writer_type);
+            ic_type ic = new ic_type(ic_model);
 
             // The configuration word is at word address conf_addr, past the program area.
             if (filebuffer.Length >= ic.conf_addr * 2 + 2)

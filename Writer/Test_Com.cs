@@ -22,7 +22,7 @@ namespace Writer {
 		private int checksum16 = 0;
 		private int checksum8 = 0;
 		const int supported_firmware_version = 0x339;
-		int new_writer_type = 3;
+		ic_name ic_model = ic_name.MK7A11BP;
 
 		int PIC_version = 0;
 		int Serial_No = 0;
