@@ -473,7 +473,7 @@ namespace Writer
                     {
                         listBox1.Items.Add("MK6A12PS8C / Die");
                         listBox1.Items.Add("MK6A12PS14C");
-                        if (writer_type == 0x16)
+                        if (writer_type == 22)
                         {
                             if (writer_type_pin == 2)
                             {
@@ -486,10 +486,10 @@ namespace Writer
                         }
                         else
                         {
-                            writer_type = 0x16;
+                            writer_type = 22;
                             listBox1.SelectedIndex = 0;
                         }
-                        writer_type = 0x16;
+                        writer_type = 22;
                         ic_model = ic_name.MK6A12P;
                     }
                     else
@@ -497,7 +497,7 @@ namespace Writer
                         {
                             listBox1.Items.Add("MK6A11PS8C / Die");
                             listBox1.Items.Add("MK6A11PS14C");
-                            if (writer_type == 0x13)
+                            if (writer_type == 19)
                             {
                                 if (writer_type_pin == 2)
                                 {
@@ -510,10 +510,10 @@ namespace Writer
                             }
                             else
                             {
-                                writer_type = 0x13;
+                                writer_type = 19;
                                 listBox1.SelectedIndex = 0;
                             }
-                            writer_type = 0x13;
+                            writer_type = 19;
                             ic_model = ic_name.MK6A11P;
                         }
                         else
@@ -588,7 +588,7 @@ namespace Writer
                                         listBox1.Items.Add("MK7A25PS8C / Die");
                                         listBox1.Items.Add("MK7A25PS14C");
                                         listBox1.Items.Add("MK7A25PS18C");
-                                        if (writer_type == 0x12)
+                                        if (writer_type == 18)
                                         {
                                             if (writer_type_pin == 3)
                                             {
@@ -606,10 +606,10 @@ namespace Writer
                                         }
                                         else
                                         {
-                                            writer_type = 0x12;
+                                            writer_type = 18;
                                             listBox1.SelectedIndex = 0;
                                         }
-                                        writer_type = 0x12;
+                                        writer_type = 18;
                                         ic_model = ic_name.MK7A25P;
                                     }
                                     else
