@@ -34,8 +34,6 @@ namespace Writer
 
         private void writer_type_get_from_e5(int w_type, int w_type_pin)
         {
-            DateTime dtnow = DateTime.Now;
-            getwritertypelength(writer_type);
             byte[] txtmp = new byte[8];
             int[] StatusByte;
             byte[] rxdata;
@@ -73,11 +71,11 @@ namespace Writer
                     StatusByte[5] = rxdata[13];
 
                     txtmp[0] = 0x2b;//ACtion
-                    txtmp[1] = Convert.ToByte(1);
-                    txtmp[2] = Convert.ToByte(0xA0);
-                    txtmp[3] = Convert.ToByte(0x40);
-                    txtmp[4] = Convert.ToByte(2);
-                    txtmp[5] = Convert.ToByte(0);
+                    txtmp[1] = 1;
+                    txtmp[2] = 0xA0;
+                    txtmp[3] = 0x40;
+                    txtmp[4] = 2;
+                    txtmp[5] = 0;
                     txtmp[6] = 0x00;
                     txtmp[7] = 0x00;
                     rxdata = CommandwithAck(txtmp, 6, "");
@@ -152,8 +150,6 @@ namespace Writer
                     ProgressStatus1.Text = "E5.Error";
                 }
             }
-            DateTime dtnow1 = DateTime.Now;
-            TimeSpan span = new TimeSpan(dtnow1.Ticks - dtnow.Ticks);
         }
         #endregion
         private void timer3_Tick(object sender, EventArgs e)
@@ -166,7 +162,7 @@ namespace Writer
             ProgramPic prog_pic = new ProgramPic(t_USB1);
             FileStream fs1 = null;
             string content = "";
-            string hex = "";
+            string header = "";
             string md5 = "";
             string hexstr;
 
@@ -189,20 +185,20 @@ namespace Writer
             }
             try
             {
-                hex = content.Substring(4, Convert.ToInt32(content.Substring(0, 4), 16));
-                md5 = content.Substring((hex.Length + 8), Convert.ToInt32(content.Substring(hex.Length + 4, 4), 16));
-                hexstr = Crypto.decrypt3des(content.Substring(hex.Length + 8 + md5.Length), "FIRMWARE_KEY_PLACEHOLDER");//hex
+                header = content.Substring(4, Convert.ToInt32(content.Substring(0, 4), 16));
+                md5 = content.Substring((header.Length + 8), Convert.ToInt32(content.Substring(header.Length + 4, 4), 16));
+                hexstr = Crypto.decrypt3des(content.Substring(header.Length + 8 + md5.Length), "FIRMWARE_KEY_PLACEHOLDER");//hex
             }
             catch (Exception)
             {
                 // A malformed file changes nothing, as a short one does.
                 return;
             }
-            MD5 je = new MD5CryptoServiceProvider();
-            ASCIIEncoding ace = new ASCIIEncoding();
-            byte[] ha = je.ComputeHash(ace.GetBytes(content.Substring(hex.Length + 8 + md5.Length)));
+            MD5 md5_hasher = new MD5CryptoServiceProvider();
+            ASCIIEncoding ascii = new ASCIIEncoding();
+            byte[] hash = md5_hasher.ComputeHash(ascii.GetBytes(content.Substring(header.Length + 8 + md5.Length)));
 
-            if (BitConverter.ToString(ha) == md5)
+            if (BitConverter.ToString(hash) == md5)
             {
                 hexTextBox2.LoadStringINHex(hexstr);
             }
