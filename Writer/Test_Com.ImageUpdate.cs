@@ -55,13 +55,10 @@ namespace Writer
 
         private void btnUpdate_Click(object sender, System.EventArgs e)
         {
-            DateTime t1 = DateTime.Now;
             byte[] readbuffer = new byte[8];
             byte[] filebuffer = hexTextBox1.GetBuffer();
 
-            int data_len = filebuffer.Length;
             int address = intial_flash_address;
-            UInt32 e5_config_len = Convert.ToUInt32(getwritertypelength(writer_type));
 
             byte[] buffer = new byte[8];
 
@@ -145,10 +142,10 @@ namespace Writer
                             // example, 0x1a000 goes out as 0xA0 0x00.
                             buffer[1] = System.Convert.ToByte((address / 256) % 256);
                             buffer[2] = System.Convert.ToByte(address % 256);
-                            buffer[3] = System.Convert.ToByte(filebuffer[i]);
-                            buffer[4] = System.Convert.ToByte(filebuffer[i + 1]);
-                            buffer[5] = System.Convert.ToByte(filebuffer[i + 2]);
-                            buffer[6] = System.Convert.ToByte(filebuffer[i + 3]);
+                            buffer[3] = filebuffer[i];
+                            buffer[4] = filebuffer[i + 1];
+                            buffer[5] = filebuffer[i + 2];
+                            buffer[6] = filebuffer[i + 3];
                             buffer[7] = 0;
                             address += 4;
                             readbuffer = CommandwithAck(buffer, 4, "");
@@ -165,10 +162,10 @@ namespace Writer
                             buffer[0] = 0x29;	// Command
                             buffer[1] = System.Convert.ToByte((address / 256) % 256);
                             buffer[2] = System.Convert.ToByte(address % 256);
-                            buffer[3] = System.Convert.ToByte(testrom[i]);
-                            buffer[4] = System.Convert.ToByte(testrom[i + 1]);
-                            buffer[5] = System.Convert.ToByte(testrom[i + 2]);
-                            buffer[6] = System.Convert.ToByte(testrom[i + 3]);
+                            buffer[3] = testrom[i];
+                            buffer[4] = testrom[i + 1];
+                            buffer[5] = testrom[i + 2];
+                            buffer[6] = testrom[i + 3];
                             buffer[7] = 0;
                             address += 4;
                             readbuffer = CommandwithAck(buffer, 4, "");
@@ -182,8 +179,8 @@ namespace Writer
                         buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                         buffer[2] = System.Convert.ToByte((address / 256) % 256);
                         buffer[3] = System.Convert.ToByte(address % 256);
-                        buffer[4] = System.Convert.ToByte(testrom[64]);
-                        buffer[5] = System.Convert.ToByte(testrom[65]);
+                        buffer[4] = testrom[64];
+                        buffer[5] = testrom[65];
                         buffer[6] = 0;
                         buffer[7] = 0;
                         readbuffer = CommandwithAck(buffer, 4, "");
@@ -200,7 +197,7 @@ namespace Writer
                         buffer[1] = System.Convert.ToByte((address / 65536) % 256);
                         buffer[2] = System.Convert.ToByte((address / 256) % 256);
                         buffer[3] = System.Convert.ToByte(address % 256);
-                        buffer[4] = System.Convert.ToByte(255);
+                        buffer[4] = 255;
                         buffer[5] = System.Convert.ToByte(writer_type % 256);
                         buffer[6] = System.Convert.ToByte(writer_type_pin % 256);
                         buffer[7] = System.Convert.ToByte(((writer_type + writer_type_pin) / 256) % 256);
@@ -675,7 +672,7 @@ namespace Writer
                     // Runs the verify handler synchronously within the same update. Success is
                     // logged only after it returns without throwing.
                     btnVerify_Click(sender, e);
-                    ProgressBar1.Value = ProgressBar1.Maximum; ;
+                    ProgressBar1.Value = ProgressBar1.Maximum;
                     ProgressStatus1.Text = "Update Success";
                     LogAMessage("Update Success.");
                     timer1.Start();
@@ -691,7 +688,6 @@ namespace Writer
             }
             // Restores the buttons on every path, including failure and no connection.
             Button_end();
-            TimeSpan diff = new TimeSpan(DateTime.Now.Ticks - t1.Ticks);
         }
 
         /// <summary>
@@ -909,7 +905,7 @@ namespace Writer
                         lbRolling_addr2.Text = "N/A";
                     }
                 }
-                catch (Exception err)
+                catch (Exception)
                 {
 
                 }
