@@ -218,8 +218,6 @@ namespace Writer
         /// </summary>
         private void BtnDevice_Verify_Click(object sender, EventArgs e)
         {
-            DateTime BEFORE = DateTime.Now;
-
             //先把讀到的Hex Reader Buffer轉到Buffer Array
             hexTextBox1.GetBuffer();
             //先取得目前寫入器長度
@@ -265,7 +263,7 @@ namespace Writer
 
                 }
 
-                catch (Exception err)
+                catch (Exception)
                 {
                     LogAMessage("Device Verify Fail");
                     MessageBox.Show("Device Verify Fail");
@@ -276,8 +274,6 @@ namespace Writer
             // Button_end runs even when there is no USB connection, to balance any UI state left
             // from a start.
             Button_end();
-
-            TimeSpan AFTER = new TimeSpan(DateTime.Now.Ticks - BEFORE.Ticks);
         }
 
         /// <summary>
@@ -286,11 +282,8 @@ namespace Writer
         /// </summary>
         private void btnDevice_Program_Click(object sender, EventArgs e)
         {
-            DateTime BEFORE = DateTime.Now;
-
             //先把讀到的Hex Reader Buffer轉到Buffer Array
-            byte[] hex_reader_buffer = hexTextBox1.GetBuffer();
-            int buffer_length = hex_reader_buffer.Length;
+            hexTextBox1.GetBuffer();
 
             //先把送出的Local Buffer建立起來
             byte[] Write_Local_Buffer = new byte[8];
@@ -300,11 +293,11 @@ namespace Writer
                 {
                     // The address is split big-endian into three bytes. Example: 0x012345 becomes
                     // 0x01, 0x23, 0x45. Values at or above 2^24 lose their high bits.
-                    int cur_rolling_position = intial_flash_address;     //起始位置
+                    int start_address = intial_flash_address;     //起始位置
                     Write_Local_Buffer[0] = 0x3E;
-                    Write_Local_Buffer[1] = Convert.ToByte((cur_rolling_position / 65536) % 256);
-                    Write_Local_Buffer[2] = Convert.ToByte((cur_rolling_position / 256) % 256);
-                    Write_Local_Buffer[3] = Convert.ToByte(cur_rolling_position % 256);
+                    Write_Local_Buffer[1] = Convert.ToByte((start_address / 65536) % 256);
+                    Write_Local_Buffer[2] = Convert.ToByte((start_address / 256) % 256);
+                    Write_Local_Buffer[3] = Convert.ToByte(start_address % 256);
                     Write_Local_Buffer[4] = 0x00;
                     Write_Local_Buffer[5] = 0x00;
                     Write_Local_Buffer[6] = 0x00;
@@ -319,7 +312,7 @@ namespace Writer
                     ProgressBar1.Value = ProgressBar1.Maximum;
 
                 }
-                catch (Exception err)
+                catch (Exception)
                 {
                     LogAMessage("Device Program Fail");
                     MessageBox.Show("Device Program Fail");
@@ -329,8 +322,6 @@ namespace Writer
             //獲得目前燒錄器的Rolling Buffer
             get_rolling_buffer();
             Button_end();
-
-            TimeSpan AFTER = new TimeSpan(DateTime.Now.Ticks - BEFORE.Ticks);
         }
         /// <summary>
         /// Validates the rolling serial range typed by the user. The range is 1-based and
@@ -382,8 +373,6 @@ namespace Writer
         /// </summary>
         private void btn_testing_prog_Click(object sender, EventArgs e)
         {
-            DateTime BEFORE = DateTime.Now;
-
             //先把讀到的Hex Reader Buffer轉到Buffer Array
             hexTextBox1.GetBuffer();
             //先取得目前寫入器長度
@@ -572,7 +561,7 @@ namespace Writer
                     ProgressBar1.Value = ProgressBar1.Maximum;
                 }
 
-                catch (Exception err)
+                catch (Exception)
                 {
                     LogAMessage("Read Prog Fail");
                     MessageBox.Show("Read Prog Fail");
@@ -581,8 +570,6 @@ namespace Writer
             }
 
             Button_end();
-
-            TimeSpan AFTER = new TimeSpan(DateTime.Now.Ticks - BEFORE.Ticks);
         }
 
         /// <summary>
@@ -590,8 +577,6 @@ namespace Writer
         /// </summary>
         private void btn_testing_Read_Click(object sender, EventArgs e)
         {
-            DateTime BEFORE = DateTime.Now;
-
             //先把讀到的Hex Reader Buffer轉到Buffer Array
             hexTextBox1.GetBuffer();
             //先取得目前寫入器長度
@@ -697,18 +682,17 @@ namespace Writer
                     Application.DoEvents();
 
                     // complete.  display message
-                    int current_read_value = 0;
                     // The reply is little-endian, low byte at [1] and high at [2], although the
                     // request address is sent high byte first. Example: [1]=0xAB, [2]=0x12 shows
                     // "12AB".
-                    current_read_value = Write_Local_Buffer_Ack[2] * 256 + Write_Local_Buffer_Ack[1];
+                    int current_read_value = Write_Local_Buffer_Ack[2] * 256 + Write_Local_Buffer_Ack[1];
                     this.txtBx_Read_value.Text = current_read_value.ToString("X4");
                     ProgressStatus1.Text = "Read data Success";
                     LogAMessage("Read data Success");
                     ProgressBar1.Value = ProgressBar1.Maximum;
                 }
 
-                catch (Exception err)
+                catch (Exception)
                 {
                     LogAMessage("Read data Fail");
                     MessageBox.Show("Read data Fail");
@@ -717,8 +701,6 @@ namespace Writer
             }
 
             Button_end();
-
-            TimeSpan AFTER = new TimeSpan(DateTime.Now.Ticks - BEFORE.Ticks);
         }
 
         /// <summary>
@@ -727,8 +709,6 @@ namespace Writer
         /// </summary>
         private void btn_start_mode_Click(object sender, EventArgs e)
         {
-            DateTime BEFORE = DateTime.Now;
-
             //先把讀到的Hex Reader Buffer轉到Buffer Array
             hexTextBox1.GetBuffer();
             //先取得目前寫入器長度
@@ -757,11 +737,11 @@ namespace Writer
                     Write_Local_Buffer[5] = 0x00;
                     Write_Local_Buffer[6] = 0x00;
                     Write_Local_Buffer[7] = 0x00;
-                    byte[] Write_Local_Buffer_Ack = CommandwithAck2(Write_Local_Buffer, 0, "");
+                    CommandwithAck2(Write_Local_Buffer, 0, "");
                     Application.DoEvents();
                 }
 
-                catch (Exception err)
+                catch (Exception)
                 {
                     LogAMessage("Start Mode Fail");
                     MessageBox.Show("Start Mode Fail");
@@ -770,8 +750,6 @@ namespace Writer
             }
 
             Button_end();
-
-            TimeSpan AFTER = new TimeSpan(DateTime.Now.Ticks - BEFORE.Ticks);
         }
 
         /// <summary>
@@ -780,8 +758,6 @@ namespace Writer
         /// </summary>
         private void btn_end_mode_Click(object sender, EventArgs e)
         {
-            DateTime BEFORE = DateTime.Now;
-
             //先把讀到的Hex Reader Buffer轉到Buffer Array
             hexTextBox1.GetBuffer();
             //先取得目前寫入器長度
@@ -809,11 +785,11 @@ namespace Writer
                     Write_Local_Buffer[5] = 0x00;
                     Write_Local_Buffer[6] = 0x00;
                     Write_Local_Buffer[7] = 0x00;
-                    byte[] Write_Local_Buffer_Ack = CommandwithAck2(Write_Local_Buffer, 0, "");
+                    CommandwithAck2(Write_Local_Buffer, 0, "");
                     Application.DoEvents();
                 }
 
-                catch (Exception err)
+                catch (Exception)
                 {
                     LogAMessage("End Mode Fail");
                     MessageBox.Show("End Mode Fail");
@@ -822,8 +798,6 @@ namespace Writer
             }
 
             Button_end();
-
-            TimeSpan AFTER = new TimeSpan(DateTime.Now.Ticks - BEFORE.Ticks);
         }
 
   
@@ -872,8 +846,6 @@ namespace Writer
         /// </summary>
         private void radioBuzzer_buttonChanged(int level)
         {
-            DateTime BEFORE = DateTime.Now;
-
             //先把送出的Local Buffer建立起來
             byte[] Write_Local_Buffer = new byte[8];
             //停止Timer
@@ -894,18 +866,15 @@ namespace Writer
                 Write_Local_Buffer[5] = 0x00;
                 Write_Local_Buffer[6] = 0x00;
                 Write_Local_Buffer[7] = 0x00;
-                byte[] Write_Local_Buffer_Ack = CommandwithAck(Write_Local_Buffer, 0x08, "");
-                byte Ver_Local_Buffer_ACK = Write_Local_Buffer_Ack[0x02];
+                CommandwithAck(Write_Local_Buffer, 0x08, "");
                 Application.DoEvents();
             }
 
-            catch (Exception err)
+            catch (Exception)
             {
             }
 
             Button_end();
-
-            TimeSpan AFTER = new TimeSpan(DateTime.Now.Ticks - BEFORE.Ticks);
         }
 
         /// <summary>
