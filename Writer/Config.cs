@@ -48,14 +48,14 @@ namespace Writer
             {
                 // The low byte comes first. For example, temp_config0 = 0x34 and temp_config1 =
                 // 0x12 give 0x1234.
-                config = (Convert.ToUInt16(temp_config0)) + (Convert.ToUInt16(temp_config1) * 256);
+                config = temp_config0 + temp_config1 * 256;
                 config = config & 0x3fff;
             }
             else
             {
                 // The other families keep all 16 bits. Family 6, for instance, reads bits 14 and
                 // 15 for the LCD option.
-                config = (Convert.ToUInt16(temp_config0)) + (Convert.ToUInt16(temp_config1) * 256);
+                config = temp_config0 + temp_config1 * 256;
             }
             // The modulo keeps the text at four hex digits. A value built from two bytes is at
             // most 0xFFFF, so here it changes nothing.
