@@ -38,7 +38,7 @@ namespace T_HexTextBox
         private const int c_ReadSize = 2048;
         /// <summary>
         /// Address width in hex digits. With the "h: " suffix every line's data begins at column
-        /// c_AddrSize + 3 = 11, which the caret logic and Select(11, 0) depend on.
+        /// c_AddrSize + 3 = 11, which the caret logic depends on.
         /// </summary>
         private const int c_AddrSize = 8;
         /// <summary>
@@ -163,12 +163,12 @@ namespace T_HexTextBox
                         {
                             // The address counts groups, not bytes: in Word mode byte offset 16
                             // shows as 00000008h.
-                            rtempl12 = ((readAll + i) / (long)_nByte).ToString("X" + c_AddrSize) + "h: ";
+                            rtempl12 = ((readAll + i) / _nByte).ToString("X" + c_AddrSize) + "h: ";
                         }
                         else
                         {
                             tempstr.AppendLine(rtempl12 + "; " + rtempl3);
-                            rtempl12 = ((readAll + i) / (long)_nByte).ToString("X" + c_AddrSize) + "h: ";
+                            rtempl12 = ((readAll + i) / _nByte).ToString("X" + c_AddrSize) + "h: ";
                         }
                         rtempl3 = "";
                     }
@@ -183,7 +183,7 @@ namespace T_HexTextBox
                             // 0300".
                             if ((i + j) < binout.Length)
                             {
-                                rtempl12 = rtempl12 + ((Byte)(binout[i + j])).ToString("X2");
+                                rtempl12 = rtempl12 + binout[i + j].ToString("X2");
                             }
                             else
                             {
@@ -199,7 +199,7 @@ namespace T_HexTextBox
                         {
                             if ((i + j) < binout.Length)
                             {
-                                rtempl12 = rtempl12 + ((Byte)(binout[i + j])).ToString("X2");
+                                rtempl12 = rtempl12 + binout[i + j].ToString("X2");
                             }
                             else
                             {
@@ -215,7 +215,7 @@ namespace T_HexTextBox
                         {
                             // Control bytes below 32 show as a blank, so every group keeps exactly
                             // _nByte characters in the char column.
-                            if ((Byte)binout[i + j] < 32)
+                            if (binout[i + j] < 32)
                             {
                                 rtempl3 += " ";
                             }
@@ -247,17 +247,17 @@ namespace T_HexTextBox
                 // at the same column as on full rows. The loop does nothing when the data ends on
                 // a row boundary. i counts from the start of the file here.
                 i += readAll - readSize;
-                while (((i / (long)_nByte) % (long)_nData_per_Row) != 0)
+                while (((i / _nByte) % _nData_per_Row) != 0)
                 {
                     rtempl12 = rtempl12 + new string(' ', _nNibble) + " ";
                     rtempl3 += new string(' ', _nByte);
-                    i += (long)_nByte;
+                    i += _nByte;
                 }
                 tempstr.AppendLine(rtempl12 + "; " + rtempl3);
             }                             
             TextBox1.Text = tempstr.ToString();
             // Puts the caret at the first hex digit, just past "00000000h: ".
-            TextBox1.Select(11, 0);
+            TextBox1.Select(c_AddrSize + 3, 0);
             b.Close();
         }
 
@@ -326,12 +326,12 @@ namespace T_HexTextBox
                 {
                     if (i == 0)
                     {
-                        rtempl12 = (i / (long)_nByte).ToString("X" + c_AddrSize) + "h: ";
+                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
                     else
                     {
                         tempstr.AppendLine(rtempl12 + "; " + rtempl3);
-                        rtempl12 = ((i) / (long)_nByte).ToString("X" + c_AddrSize) + "h: ";
+                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
                     rtempl3 = "";
                 }
@@ -342,7 +342,7 @@ namespace T_HexTextBox
                     {
                         if ((i + j) < fs.Length)
                         {
-                            rtempl12 = rtempl12 + (Convert.ToInt32(fs[i + j])).ToString("X2");
+                            rtempl12 = rtempl12 + fs[i + j].ToString("X2");
                         }
                         else
                         {
@@ -356,7 +356,7 @@ namespace T_HexTextBox
                     {
                         if ((i + j) < fs.Length)
                         {
-                            rtempl12 = rtempl12 + (Convert.ToInt32(fs[i + j])).ToString("X2");
+                            rtempl12 = rtempl12 + fs[i + j].ToString("X2");
                         }
                         else
                         {
@@ -371,7 +371,7 @@ namespace T_HexTextBox
                 {
                     if ((i + j) < fs.Length)
                     {
-                        if (Convert.ToByte(fs[i + j]) < 32)
+                        if (fs[i + j] < 32)
                         {
                             rtempl3 += " ";
                         }
@@ -394,7 +394,7 @@ namespace T_HexTextBox
             // 填充未对齐
             if (_filesize != 0)
             {
-                while (((i / (long)_nByte) % (long)_nData_per_Row) != 0)
+                while (((i / _nByte) % _nData_per_Row) != 0)
                 {
                     rtempl12 = rtempl12 + new string(' ', _nNibble) + " ";
                     rtempl3 += new string(' ', _nByte);
@@ -403,7 +403,7 @@ namespace T_HexTextBox
                 tempstr.AppendLine(rtempl12 + "; " + rtempl3);
             }
             TextBox1.Text = tempstr.ToString();
-            TextBox1.Select(11, 0);
+            TextBox1.Select(c_AddrSize + 3, 0);
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace T_HexTextBox
                 }
 
                 // Gaps between records keep 0xFF.
-                byte[] buff = new byte[Convert.ToInt32(maxaddr)];
+                byte[] buff = new byte[maxaddr];
                 for (int k = 0; k < buff.Length; k++) buff[k] = 0xFF;
 
                 // Second pass copies the data bytes into place. The base is reset so type 04
@@ -543,12 +543,12 @@ namespace T_HexTextBox
                 {
                     if (i == 0)
                     {
-                        rtempl12 = (i / (long)_nByte).ToString("X" + c_AddrSize) + "h: ";
+                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
                     else
                     {
                         tempstr.AppendLine(rtempl12 + "; " + rtempl3);
-                        rtempl12 = (i / (long)_nByte).ToString("X" + c_AddrSize) + "h: ";
+                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
                     rtempl3 = "";
                 }
@@ -611,7 +611,7 @@ namespace T_HexTextBox
             // 填充未对齐
             if (_filesize != 0)
             {
-                while (((i / (long)_nByte) % (long)_nData_per_Row) != 0)
+                while (((i / _nByte) % _nData_per_Row) != 0)
                 {
                     rtempl12 = rtempl12 + new string(' ', _nNibble) + " ";
                     rtempl3 += new string(' ', _nByte);
@@ -620,7 +620,7 @@ namespace T_HexTextBox
                 tempstr.AppendLine(rtempl12 + "; " + rtempl3);
             }
             TextBox1.Text = tempstr.ToString();
-            TextBox1.Select(11, 0);
+            TextBox1.Select(c_AddrSize + 3, 0);
         }
         #endregion
 
