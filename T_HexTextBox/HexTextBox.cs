@@ -283,16 +283,16 @@ namespace T_HexTextBox
         /// <summary>
         /// 增加二进制文件到尾部
         /// </summary>
-        /// <param name="fs">要打开的数据</param>
-        public void AppendBin(byte[] fs)
+        /// <param name="data">要打开的数据</param>
+        public void AppendBin(byte[] data)
         {
             // Round-trips through the displayed text, so the current endian and grouping settings
             // must match those the text was built with.
             // The zeros that pad the last group are not data: only _filesize bytes are kept.
             byte[] lastbuff = GetBuffer();
             int lastlenth = (int)Math.Min(lastbuff.Length, _filesize);
-            Array.Resize(ref lastbuff, lastlenth + fs.Length);
-            Array.Copy(fs, 0, lastbuff, lastlenth, fs.Length);
+            Array.Resize(ref lastbuff, lastlenth + data.Length);
+            Array.Copy(data, 0, lastbuff, lastlenth, data.Length);
             LoadBin(lastbuff);
         }
 
@@ -307,11 +307,11 @@ namespace T_HexTextBox
         /// <summary>
         /// 加载二进制数据
         /// </summary>
-        /// <param name="fs">要打开的数据</param>
-        public void LoadBin(byte[] fs)
+        /// <param name="data">要打开的数据</param>
+        public void LoadBin(byte[] data)
         {
             // Same layout as LoadFile, built from an array in one pass instead of in chunks.
-            _filesize = fs.Length;
+            _filesize = data.Length;
             string rtempl12, rtempl3;
             rtempl12 = "";
             rtempl3 = "";
@@ -319,7 +319,7 @@ namespace T_HexTextBox
             System.Text.StringBuilder tempstr = new StringBuilder(Convert.ToInt32(_filesize));
             int i;
 
-            for (i = 0; i < fs.Length; i++)
+            for (i = 0; i < data.Length; i++)
             {
                 // 地址行
                 if (i % (_nData_per_Row * _nByte) == 0)
@@ -340,9 +340,9 @@ namespace T_HexTextBox
                 {
                     for (int j = 0; j < _nByte; j++)
                     {
-                        if ((i + j) < fs.Length)
+                        if ((i + j) < data.Length)
                         {
-                            rtempl12 = rtempl12 + fs[i + j].ToString("X2");
+                            rtempl12 = rtempl12 + data[i + j].ToString("X2");
                         }
                         else
                         {
@@ -354,9 +354,9 @@ namespace T_HexTextBox
                 {
                     for (int j = _nByte - 1; j >= 0; j--)
                     {
-                        if ((i + j) < fs.Length)
+                        if ((i + j) < data.Length)
                         {
-                            rtempl12 = rtempl12 + fs[i + j].ToString("X2");
+                            rtempl12 = rtempl12 + data[i + j].ToString("X2");
                         }
                         else
                         {
@@ -369,15 +369,15 @@ namespace T_HexTextBox
                 // 输出字符
                 for (int j = 0; j < _nByte; j++)
                 {
-                    if ((i + j) < fs.Length)
+                    if ((i + j) < data.Length)
                     {
-                        if (fs[i + j] < 32)
+                        if (data[i + j] < 32)
                         {
                             rtempl3 += " ";
                         }
                         else
                         {
-                            rtempl3 += Convert.ToChar(fs[i + j]).ToString();
+                            rtempl3 += Convert.ToChar(data[i + j]).ToString();
                         }
                     }
                     else
@@ -409,8 +409,8 @@ namespace T_HexTextBox
         /// <summary>
         /// 加载INTEL-HEX格式的数据
         /// </summary>
-        /// <param name="fs">要打开的数据</param>
-        public void LoadStringINHex(string fs)
+        /// <param name="text">要打开的数据</param>
+        public void LoadStringINHex(string text)
         {
             // Parses Intel HEX records ":LLAAAATT..." where LL is the byte count at +1, AAAA the
             // address at +3 and TT the record type at +7. Types 00 (data) and 04 (upper 16 address
@@ -431,17 +431,17 @@ namespace T_HexTextBox
                 while (fpos != -1)
                 {
                     // 这种写法有点低效
-                    fpos = fs.IndexOf(":", fpos);
-                    if ((fpos != -1) && ((fpos + 8) < fs.Length))
+                    fpos = text.IndexOf(":", fpos);
+                    if ((fpos != -1) && ((fpos + 8) < text.Length))
                     {
-                        if (fs.Substring(fpos + 7, 2) == "00")
+                        if (text.Substring(fpos + 7, 2) == "00")
                         {
-                            var crsm = Convert.ToInt32(fs.Substring(fpos + 1, 2), 16) + Convert.ToInt32(fs.Substring(fpos + 3, 4), 16) * b + fbase * 65536;
-                            if (crsm > maxaddr) maxaddr = crsm;
+                            int endaddr = Convert.ToInt32(text.Substring(fpos + 1, 2), 16) + Convert.ToInt32(text.Substring(fpos + 3, 4), 16) * b + fbase * 65536;
+                            if (endaddr > maxaddr) maxaddr = endaddr;
                         }
-                        else if ((fs.Substring(fpos + 7, 2) == "04") && (fbase <= (Convert.ToInt32(fs.Substring(fpos + 9, 4), 16) * b)))
+                        else if ((text.Substring(fpos + 7, 2) == "04") && (fbase <= (Convert.ToInt32(text.Substring(fpos + 9, 4), 16) * b)))
                         {
-                            fbase = Convert.ToInt32(fs.Substring(fpos + 9, 4), 16) * b;
+                            fbase = Convert.ToInt32(text.Substring(fpos + 9, 4), 16) * b;
                         }
                     }
 
@@ -459,42 +459,42 @@ namespace T_HexTextBox
                 // records apply in file order again.
                 fpos = 0;
                 fbase = 0;
-                while (fpos != -1 && fpos < fs.Length)
+                while (fpos != -1 && fpos < text.Length)
                 {
                     // 这种写法有点低效
-                    fpos = fs.IndexOf(":", fpos);
-                    if ((fpos != -1) && ((fpos + 6) < fs.Length))
+                    fpos = text.IndexOf(":", fpos);
+                    if ((fpos != -1) && ((fpos + 6) < text.Length))
                     {
-                        if (fs.Substring(fpos + 7, 2) == "00")
+                        if (text.Substring(fpos + 7, 2) == "00")
                         {
-                            int size = Convert.ToInt32(fs.Substring(fpos + 1, 2), 16);
-                            int addr = Convert.ToInt32(fs.Substring(fpos + 3, 4), 16) * b;
+                            int size = Convert.ToInt32(text.Substring(fpos + 1, 2), 16);
+                            int addr = Convert.ToInt32(text.Substring(fpos + 3, 4), 16) * b;
                             for (int k = 0; k < size; k++)
                             {
                                 if (b == 1)
                                 {
                                     // Data bytes start at +9, two hex digits each.
-                                    buff[fbase + addr + k] = Convert.ToByte(Convert.ToInt32(fs.Substring(fpos + 9 + k * 2, 2), 16));
+                                    buff[fbase + addr + k] = Convert.ToByte(Convert.ToInt32(text.Substring(fpos + 9 + k * 2, 2), 16));
                                 }
                                 else if (b == 2)
                                 {
-                                    buff[fbase + addr + k * 2] = Convert.ToByte(Convert.ToInt32(fs.Substring(fpos + 9 + k * 4 + 2, 2), 16));
-                                    buff[fbase + addr + k * 2 + 1] = Convert.ToByte(Convert.ToInt32(fs.Substring(fpos + 9 + k * 4, 2), 16));
+                                    buff[fbase + addr + k * 2] = Convert.ToByte(Convert.ToInt32(text.Substring(fpos + 9 + k * 4 + 2, 2), 16));
+                                    buff[fbase + addr + k * 2 + 1] = Convert.ToByte(Convert.ToInt32(text.Substring(fpos + 9 + k * 4, 2), 16));
                                 }
                                 else if (b == 4)
                                 {
-                                    buff[fbase + addr + k * 4] = Convert.ToByte(Convert.ToInt32(fs.Substring(fpos + 9 + k * 8 + 6, 2), 16));
-                                    buff[fbase + addr + k * 4 + 1] = Convert.ToByte(Convert.ToInt32(fs.Substring(fpos + 9 + k * 8 + 4, 2), 16));
-                                    buff[fbase + addr + k * 4 + 2] = Convert.ToByte(Convert.ToInt32(fs.Substring(fpos + 9 + k * 8 + 2, 2), 16));
-                                    buff[fbase + addr + k * 4 + 3] = Convert.ToByte(Convert.ToInt32(fs.Substring(fpos + 9 + k * 8, 2), 16));
+                                    buff[fbase + addr + k * 4] = Convert.ToByte(Convert.ToInt32(text.Substring(fpos + 9 + k * 8 + 6, 2), 16));
+                                    buff[fbase + addr + k * 4 + 1] = Convert.ToByte(Convert.ToInt32(text.Substring(fpos + 9 + k * 8 + 4, 2), 16));
+                                    buff[fbase + addr + k * 4 + 2] = Convert.ToByte(Convert.ToInt32(text.Substring(fpos + 9 + k * 8 + 2, 2), 16));
+                                    buff[fbase + addr + k * 4 + 3] = Convert.ToByte(Convert.ToInt32(text.Substring(fpos + 9 + k * 8, 2), 16));
                                 }
                             }
                         }
-                        else if (fs.Substring(fpos + 7, 2) == "04")
+                        else if (text.Substring(fpos + 7, 2) == "04")
                         {
                             // The base is the 16-bit value from the type 04 record times 65536:
                             // "0001" puts following data at 0x10000.
-                            fbase = Convert.ToInt32(fs.Substring(fpos + 9, 4), 16) * b * 65536;
+                            fbase = Convert.ToInt32(text.Substring(fpos + 9, 4), 16) * b * 65536;
                         }
                     }
 
@@ -515,20 +515,20 @@ namespace T_HexTextBox
         /// 加载十六进制格式的数据
         /// 例如 "00 11 22 44 ff"
         /// </summary>
-        /// <param name="fs">要打开的数据</param>
-        public void LoadStringHex(string fs)
+        /// <param name="text">要打开的数据</param>
+        public void LoadStringHex(string text)
         {
             //去掉空白符与空格
-            fs = fs.Replace("\n", "");
-            fs = fs.Replace("\r", "");
-            fs = fs.Replace("\t", "");
-            fs = fs.Replace(" ", "");
+            text = text.Replace("\n", "");
+            text = text.Replace("\r", "");
+            text = text.Replace("\t", "");
+            text = text.Replace(" ", "");
             //以上去除多余字符
             // Each two hex digits are one byte; the rest of the layout reads one char per byte.
-            char[] bytes = new char[fs.Length / 2];
-            for (int k = 0; k < bytes.Length; k++) bytes[k] = (char)Convert.ToByte(fs.Substring(k * 2, 2), 16);
-            fs = new string(bytes);
-            _filesize = fs.Length;
+            char[] bytes = new char[text.Length / 2];
+            for (int k = 0; k < bytes.Length; k++) bytes[k] = (char)Convert.ToByte(text.Substring(k * 2, 2), 16);
+            text = new string(bytes);
+            _filesize = text.Length;
             string rtempl12, rtempl3;
             rtempl12 = "";
             rtempl3 = "";
@@ -536,7 +536,7 @@ namespace T_HexTextBox
             System.Text.StringBuilder tempstr = new StringBuilder(Convert.ToInt32(_filesize));
             int i;
 
-            for (i = 0; i < fs.Length; i++)
+            for (i = 0; i < text.Length; i++)
             {
                 // 地址行
                 if (i % (_nData_per_Row * _nByte) == 0)
@@ -558,9 +558,9 @@ namespace T_HexTextBox
                 {
                     for (int j = 0; j < _nByte; j++)
                     {
-                        if ((i + j) < fs.Length)
+                        if ((i + j) < text.Length)
                         {
-                            rtempl12 += Convert.ToByte(Convert.ToChar(fs[i + j])).ToString("X2");
+                            rtempl12 += Convert.ToByte(Convert.ToChar(text[i + j])).ToString("X2");
                         }
                         else
                         {
@@ -572,9 +572,9 @@ namespace T_HexTextBox
                 {
                     for (int j = _nByte - 1; j >= 0; j--)
                     {
-                        if ((i + j) < fs.Length)
+                        if ((i + j) < text.Length)
                         {
-                            rtempl12 += Convert.ToByte(Convert.ToChar(fs[i + j])).ToString("X2");
+                            rtempl12 += Convert.ToByte(Convert.ToChar(text[i + j])).ToString("X2");
                         }
                         else
                         {
@@ -587,15 +587,15 @@ namespace T_HexTextBox
                 // 输出字符
                 for (int j = 0; j < _nByte; j++)
                 {
-                    if ((i + j) < fs.Length)
+                    if ((i + j) < text.Length)
                     {
-                        if (fs[i + j] < 32)
+                        if (text[i + j] < 32)
                         {
                             rtempl3 += " ";
                         }
                         else
                         {
-                            rtempl3 += Convert.ToChar(fs[i + j]);
+                            rtempl3 += Convert.ToChar(text[i + j]);
                         }
                     }
                     else
