@@ -132,9 +132,9 @@ namespace T_HexTextBox
             _filesize = fs.Length;
             long readAll = 0;
             int readSize = 0;
-            String rtempl12, rtempl3;
-            rtempl12 = "";
-            rtempl3 = "";
+            String hexpart, charpart;
+            hexpart = "";
+            charpart = "";
 
             // The capacity is only a hint. Convert.ToInt32 throws OverflowException for files over
             // int.MaxValue bytes, before anything is read.
@@ -163,14 +163,14 @@ namespace T_HexTextBox
                         {
                             // The address counts groups, not bytes: in Word mode byte offset 16
                             // shows as 00000008h.
-                            rtempl12 = ((readAll + i) / _nByte).ToString("X" + c_AddrSize) + "h: ";
+                            hexpart = ((readAll + i) / _nByte).ToString("X" + c_AddrSize) + "h: ";
                         }
                         else
                         {
-                            tempstr.AppendLine(rtempl12 + "; " + rtempl3);
-                            rtempl12 = ((readAll + i) / _nByte).ToString("X" + c_AddrSize) + "h: ";
+                            tempstr.AppendLine(hexpart + "; " + charpart);
+                            hexpart = ((readAll + i) / _nByte).ToString("X" + c_AddrSize) + "h: ";
                         }
-                        rtempl3 = "";
+                        charpart = "";
                     }
 
                     // 输出数据
@@ -183,11 +183,11 @@ namespace T_HexTextBox
                             // 0300".
                             if ((i + j) < binout.Length)
                             {
-                                rtempl12 = rtempl12 + binout[i + j].ToString("X2");
+                                hexpart = hexpart + binout[i + j].ToString("X2");
                             }
                             else
                             {
-                                rtempl12 += "00";
+                                hexpart += "00";
                             }
                         }
                     }
@@ -199,11 +199,11 @@ namespace T_HexTextBox
                         {
                             if ((i + j) < binout.Length)
                             {
-                                rtempl12 = rtempl12 + binout[i + j].ToString("X2");
+                                hexpart = hexpart + binout[i + j].ToString("X2");
                             }
                             else
                             {
-                                rtempl12 += "00";
+                                hexpart += "00";
                             }
                         }
                     }
@@ -217,23 +217,23 @@ namespace T_HexTextBox
                             // _nByte characters in the char column.
                             if (binout[i + j] < 32)
                             {
-                                rtempl3 += " ";
+                                charpart += " ";
                             }
                             else
                             {
-                                rtempl3 = rtempl3 + Convert.ToChar(binout[i + j]);
+                                charpart = charpart + Convert.ToChar(binout[i + j]);
                             }
                         }
                         else
                         {
-                            rtempl3 += " ";
+                            charpart += " ";
                         }
                     }
 
                     // Advances to the next group. Together with the i++ below this moves i by
                     // _nByte each pass.
                     i = i + _nByte - 1;
-                    rtempl12 += " ";
+                    hexpart += " ";
                     i++;
                 }
 
@@ -249,11 +249,11 @@ namespace T_HexTextBox
                 i += readAll - readSize;
                 while (((i / _nByte) % _nData_per_Row) != 0)
                 {
-                    rtempl12 = rtempl12 + new string(' ', _nNibble) + " ";
-                    rtempl3 += new string(' ', _nByte);
+                    hexpart = hexpart + new string(' ', _nNibble) + " ";
+                    charpart += new string(' ', _nByte);
                     i += _nByte;
                 }
-                tempstr.AppendLine(rtempl12 + "; " + rtempl3);
+                tempstr.AppendLine(hexpart + "; " + charpart);
             }                             
             TextBox1.Text = tempstr.ToString();
             // Puts the caret at the first hex digit, just past "00000000h: ".
@@ -312,9 +312,9 @@ namespace T_HexTextBox
         {
             // Same layout as LoadFile, built from an array in one pass instead of in chunks.
             _filesize = data.Length;
-            string rtempl12, rtempl3;
-            rtempl12 = "";
-            rtempl3 = "";
+            string hexpart, charpart;
+            hexpart = "";
+            charpart = "";
 
             System.Text.StringBuilder tempstr = new StringBuilder(Convert.ToInt32(_filesize));
             int i;
@@ -326,14 +326,14 @@ namespace T_HexTextBox
                 {
                     if (i == 0)
                     {
-                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
+                        hexpart = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
                     else
                     {
-                        tempstr.AppendLine(rtempl12 + "; " + rtempl3);
-                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
+                        tempstr.AppendLine(hexpart + "; " + charpart);
+                        hexpart = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
-                    rtempl3 = "";
+                    charpart = "";
                 }
                 // 输出数据
                 if (_Endian == Endian_Mode.Big)
@@ -342,11 +342,11 @@ namespace T_HexTextBox
                     {
                         if ((i + j) < data.Length)
                         {
-                            rtempl12 = rtempl12 + data[i + j].ToString("X2");
+                            hexpart = hexpart + data[i + j].ToString("X2");
                         }
                         else
                         {
-                            rtempl12 += "00";
+                            hexpart += "00";
                         }
                     }
                 }
@@ -356,11 +356,11 @@ namespace T_HexTextBox
                     {
                         if ((i + j) < data.Length)
                         {
-                            rtempl12 = rtempl12 + data[i + j].ToString("X2");
+                            hexpart = hexpart + data[i + j].ToString("X2");
                         }
                         else
                         {
-                            rtempl12 += "00";
+                            hexpart += "00";
                         }
                     }
                 }
@@ -373,22 +373,22 @@ namespace T_HexTextBox
                     {
                         if (data[i + j] < 32)
                         {
-                            rtempl3 += " ";
+                            charpart += " ";
                         }
                         else
                         {
-                            rtempl3 += Convert.ToChar(data[i + j]).ToString();
+                            charpart += Convert.ToChar(data[i + j]).ToString();
                         }
                     }
                     else
                     {
-                        rtempl3 += " ";
+                        charpart += " ";
                     }
                 }
 
                 // Equals _nByte - 1. With the loop's i++ it steps one group at a time.
                 i += _nNibble / 2 - 1;
-                rtempl12 += " ";
+                hexpart += " ";
             }
 
             // 填充未对齐
@@ -396,11 +396,11 @@ namespace T_HexTextBox
             {
                 while (((i / _nByte) % _nData_per_Row) != 0)
                 {
-                    rtempl12 = rtempl12 + new string(' ', _nNibble) + " ";
-                    rtempl3 += new string(' ', _nByte);
+                    hexpart = hexpart + new string(' ', _nNibble) + " ";
+                    charpart += new string(' ', _nByte);
                     i += _nByte;
                 }
-                tempstr.AppendLine(rtempl12 + "; " + rtempl3);
+                tempstr.AppendLine(hexpart + "; " + charpart);
             }
             TextBox1.Text = tempstr.ToString();
             TextBox1.Select(c_AddrSize + 3, 0);
@@ -529,9 +529,9 @@ namespace T_HexTextBox
             for (int k = 0; k < bytes.Length; k++) bytes[k] = (char)Convert.ToByte(text.Substring(k * 2, 2), 16);
             text = new string(bytes);
             _filesize = text.Length;
-            string rtempl12, rtempl3;
-            rtempl12 = "";
-            rtempl3 = "";
+            string hexpart, charpart;
+            hexpart = "";
+            charpart = "";
 
             System.Text.StringBuilder tempstr = new StringBuilder(Convert.ToInt32(_filesize));
             int i;
@@ -543,14 +543,14 @@ namespace T_HexTextBox
                 {
                     if (i == 0)
                     {
-                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
+                        hexpart = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
                     else
                     {
-                        tempstr.AppendLine(rtempl12 + "; " + rtempl3);
-                        rtempl12 = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
+                        tempstr.AppendLine(hexpart + "; " + charpart);
+                        hexpart = (i / _nByte).ToString("X" + c_AddrSize) + "h: ";
                     }
-                    rtempl3 = "";
+                    charpart = "";
                 }
 
                 // 输出数据
@@ -560,11 +560,11 @@ namespace T_HexTextBox
                     {
                         if ((i + j) < text.Length)
                         {
-                            rtempl12 += Convert.ToByte(Convert.ToChar(text[i + j])).ToString("X2");
+                            hexpart += Convert.ToByte(Convert.ToChar(text[i + j])).ToString("X2");
                         }
                         else
                         {
-                            rtempl12 += "00";
+                            hexpart += "00";
                         }
                     }
                 }
@@ -574,11 +574,11 @@ namespace T_HexTextBox
                     {
                         if ((i + j) < text.Length)
                         {
-                            rtempl12 += Convert.ToByte(Convert.ToChar(text[i + j])).ToString("X2");
+                            hexpart += Convert.ToByte(Convert.ToChar(text[i + j])).ToString("X2");
                         }
                         else
                         {
-                            rtempl12 += "00";
+                            hexpart += "00";
                         }
                     }
                 }
@@ -591,21 +591,21 @@ namespace T_HexTextBox
                     {
                         if (text[i + j] < 32)
                         {
-                            rtempl3 += " ";
+                            charpart += " ";
                         }
                         else
                         {
-                            rtempl3 += Convert.ToChar(text[i + j]);
+                            charpart += Convert.ToChar(text[i + j]);
                         }
                     }
                     else
                     {
-                        rtempl3 += " ";
+                        charpart += " ";
                     }
                 }
 
                 i += _nByte - 1;
-                rtempl12 += " ";
+                hexpart += " ";
             }
 
             // 填充未对齐
@@ -613,11 +613,11 @@ namespace T_HexTextBox
             {
                 while (((i / _nByte) % _nData_per_Row) != 0)
                 {
-                    rtempl12 = rtempl12 + new string(' ', _nNibble) + " ";
-                    rtempl3 += new string(' ', _nByte);
+                    hexpart = hexpart + new string(' ', _nNibble) + " ";
+                    charpart += new string(' ', _nByte);
                     i += _nByte;
                 }
-                tempstr.AppendLine(rtempl12 + "; " + rtempl3);
+                tempstr.AppendLine(hexpart + "; " + charpart);
             }
             TextBox1.Text = tempstr.ToString();
             TextBox1.Select(c_AddrSize + 3, 0);
