@@ -8,7 +8,7 @@ using Xunit;
 namespace Writer.Tests
 {
     /// <summary>
-    /// The rules of the library calls the jobs rest on: HexTextBox, ic_type, Config,
+    /// The rules of the library calls that the window rests on: HexTextBox, ic_type, Config,
     /// Program_Option and char2int.
     /// </summary>
     public class LibraryTests

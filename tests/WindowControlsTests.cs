@@ -8,7 +8,7 @@ namespace Writer.Tests
     /// <summary>
     /// Chip choice, buzzer, test mode, writer config view, Exit and About.
     /// </summary>
-    public class WindowJobsTests
+    public class WindowControlsTests
     {
         [Fact]
         public void Chip_choice_is_shown_kept_and_selected_at_the_next_start()
