@@ -217,9 +217,6 @@ namespace T_USB
         }
         public Boolean Init()
         {
-            Boolean status;
-            status = true;
-
             // A second Init first closes what the last one opened.
             if (this.eventTimer != null)
             {
@@ -248,7 +245,7 @@ namespace T_USB
             // the message loop, so no tick can run before this line on the same thread.
             this.eventTimer.Tick += new EventHandler(eventTimer_Tick);
 
-            return status;
+            return true;
         }
 
 
